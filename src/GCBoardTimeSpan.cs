@@ -1,0 +1,8 @@
+/// <summary>
+/// Leaderboard time spans: today 0, week 1, all time 2.
+/// </summary>
+public enum GCBoardTimeSpan {
+	TODAY		= 0,
+	WEEK		= 1,
+	ALL_TIME	= 2,
+};

@@ -1,0 +1,9 @@
+/// <summary>
+/// Log levels in order, from VERBOSE at 0 to ERROR at 3.
+/// </summary>
+public enum GPLogLevel {
+	VERBOSE,
+	INFO,
+	WARNING,
+	ERROR
+};
