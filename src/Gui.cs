@@ -258,7 +258,7 @@ public class Gui : MonoBehaviour
         // Walks backward so RemoveAt does not shift the entries still to be visited.
         for (int n = mPopups.Count - 1; n >= 0; --n)
         {
-            if (mPopups[n].mWindowState != EGuiWindowState.Hided)
+            if (mPopups[n].mWindowState != EWindowState.Disabled)
             {
                 mPopups[n].Render();
             }
@@ -709,7 +709,7 @@ public class Gui : MonoBehaviour
     }
 
     //-----Info-----
-    public static void ShowPopupInfo(EGuiInfoState state, object data)
+    public static void ShowPopupInfo(EGuiInfoState state, object data = null)
     {
         GuiInfo info = new GuiInfo(state, data);
         // Every notice is queued. It shows at once only when no notice is open, and later ones

@@ -90,7 +90,7 @@ public class GuiCar : GuiWindow
         input.x -= mRect.x;
         input.y -= mRect.y;
 
-        if (Tractor.mPlace != EPlace.Yard)
+        if (Tractor.mPlace != EPlace.Groups)
             mButtonBack.Input(input);
         else
             mButtonResignation.Input(input);
@@ -123,7 +123,7 @@ public class GuiCar : GuiWindow
 
         mPopup.Render();
 
-        if (Tractor.mPlace != EPlace.Yard)
+        if (Tractor.mPlace != EPlace.Groups)
             mButtonBack.Render();
         else
             mButtonResignation.Render();

@@ -78,7 +78,7 @@ public class GuiLevel : GuiWindow
 
 		// Every Career entry is scanned rather than a fixed index range, and the icons come from
 		// the shop texture instead of the parts texture.
-		for (int i = 0; i < Career.mList.Length; i++)
+		for (int i = 0; i < Career.mList.Count; i++)
 			if (Career.mList[i].mLevel == Player.mWorkshopLevel)
 				mItems.Add(new GuiLevelItem(mItems, Content.mTextureShop, Career.mList[i].mIcon, Career.mList[i]));
 		

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// One order's card in the orders list; written with the orders job.
+/// </summary>
+public class GuiOrder : GuiItem
+{
+	public Service mService;
+	public bool mActive = true;
+	public int mRefresh;
+
+	public GuiOrder(Service service)
+	{
+		mService = service;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Display of the wrench step; written with the toolbox job.
+/// </summary>
+public class GuiScrew : GuiWindow
+{
+
+}
