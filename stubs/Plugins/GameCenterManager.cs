@@ -25,8 +25,8 @@ public static class GameCenterManager
 	private static readonly List<string> registered = new List<string>();
 
 	// Kept in memory: best score per leaderboard id, and best percent (0..100) per achievement id.
-	public static readonly Dictionary<string, int> reportedScores = new Dictionary<string, int>();
-	public static readonly Dictionary<string, float> achievementProgress = new Dictionary<string, float>();
+	private static readonly Dictionary<string, int> reportedScores = new Dictionary<string, int>();
+	private static readonly Dictionary<string, float> achievementProgress = new Dictionary<string, float>();
 
 	// What the last init() loaded: one entry per registered achievement.
 	public static List<AchievementTemplate> achievements { get; private set; } = new List<AchievementTemplate>();

@@ -18,8 +18,8 @@ public class GooglePlayManager : EventDispatcher
 	public const string ACHIEVEMENTS_LOADED = "achievements_loaded";
 
 	// Kept in memory: best score per leaderboard name, and steps per achievement name.
-	public readonly Dictionary<string, int> submittedScores = new Dictionary<string, int>();
-	public readonly Dictionary<string, int> achievementSteps = new Dictionary<string, int>();
+	private readonly Dictionary<string, int> submittedScores = new Dictionary<string, int>();
+	private readonly Dictionary<string, int> achievementSteps = new Dictionary<string, int>();
 
 	// What the last loadAchievements found, keyed like achievementSteps.
 	public Dictionary<string, GPAchievement> achievements { get; private set; } = new Dictionary<string, GPAchievement>();

@@ -23,10 +23,9 @@ public class IOSInAppPurchaseManager : EventDispatcher
 		if (!productIds.Contains(productId)) productIds.Add(productId);
 	}
 
-	// The store loads; "store_loaded" (no data; nothing in the game listens to it) is raised on a later frame.
+	// The store loads; the game listens to no event of it.
 	public void loadStore()
 	{
-		UnityEngine.EngineHost.Later(() => dispatch("store_loaded"));
 	}
 
 	// Unpaid: "transaction_failed" on a later frame. Paid: "product_bought" with that product id.

@@ -34,13 +34,12 @@ namespace UnityEngine
 			if (action != null) sLater.Add(action);
 		}
 
-		// One frame: time, input, queued actions, then Start, Update and OnGUI of the live behaviours.
+		// One frame: time, queued actions, then Start, Update and OnGUI of the live behaviours.
 		public static void Frame(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			GUI.draws = new List<GUIDraw>();
-			Input.NextFrame();
 
 			List<Action> actions = sLater;
 			sLater = new List<Action>();
@@ -85,29 +84,6 @@ namespace UnityEngine
 			{
 				if (!mb.IsDead()) Call(mb, "OnApplicationQuit");
 			}
-		}
-
-		// Empties the world (for tests): every object is destroyed without callbacks, queues, time,
-		// input, GUI records, the pointed collider and loaded assets are cleared.
-		// Screen, Application and Random settings stay.
-		public static void Reset()
-		{
-			foreach (GameObject go in sObjects)
-			{
-				go.mDestroyed = true;
-				foreach (Component c in go.mComponents) c.mDestroyed = true;
-			}
-			sObjects.Clear();
-			sBehaviours.Clear();
-			sLater = new List<Action>();
-			Camera.ResetAll();
-			Resources.ResetAll();
-			Input.ResetAll();
-			GUI.ResetState();
-			GUI.draws = new List<GUIDraw>();
-			Physics.pointed = null;
-			Time.time = 0f;
-			Time.deltaTime = 0f;
 		}
 
 		// Awakened behaviours whose object is alive in the scene, in creation order.
@@ -155,10 +131,19 @@ namespace UnityEngine
 		}
 
 		// Unity finds lifecycle methods by name, private or public, on the script's own classes.
+		// Like Unity, an exception thrown by one is logged and the next script still runs.
 		static void Call(MonoBehaviour mb, string method, params object[] args)
 		{
 			MethodInfo m = Find(mb.GetType(), method, args.Length == 1);
-			if (m != null) m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
+			if (m == null) return;
+			try
+			{
+				m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null);
+			}
+			catch (Exception e)
+			{
+				Debug.LogError(e);
+			}
 		}
 
 		static MethodInfo Find(Type type, string method, bool boolArgument)

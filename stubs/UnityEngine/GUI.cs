@@ -13,10 +13,6 @@ namespace UnityEngine
 		public Rect source;          // texture pixels, origin top left (textures only)
 		public Rect screen;          // after the open groups and GUI.matrix
 		public Color color;          // GUI.color (times the style's text colour for a text)
-		public string font;          // the style's font name (texts only; may be null)
-		public int fontSize;         // the style's font size (texts only)
-		public TextAnchor alignment; // the style's alignment (texts only)
-		public bool wordWrap;        // the style's word wrap (texts only)
 
 		public override string ToString()
 		{
@@ -35,24 +31,8 @@ namespace UnityEngine
 	{
 		public Font font;
 		public TextAnchor alignment = TextAnchor.UpperLeft;
-		public int fontSize;
 		public bool wordWrap;
 		public GUIStyleState normal = new GUIStyleState();
-
-		public GUIStyle()
-		{
-		}
-
-		public GUIStyle(GUIStyle other)
-		{
-			if (other == null) return;
-			font = other.font;
-			alignment = other.alignment;
-			fontSize = other.fontSize;
-			wordWrap = other.wordWrap;
-			normal = new GUIStyleState();
-			normal.textColor = other.normal == null ? Color.white : other.normal.textColor;
-		}
 	}
 
 	public static class GUI
@@ -130,10 +110,6 @@ namespace UnityEngine
 			d.text = text;
 			d.screen = ToScreen(position);
 			d.color = color * (style.normal == null ? Color.white : style.normal.textColor);
-			d.font = style.font == null ? null : style.font.name;
-			d.fontSize = style.fontSize;
-			d.alignment = style.alignment;
-			d.wordWrap = style.wordWrap;
 			draws.Add(d);
 		}
 

@@ -13,10 +13,6 @@ namespace UnityEngine
 		readonly Transform mTransform;
 
 		// A new object is a root of the scene.
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -35,10 +31,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return mTransform; } }
 		public Renderer renderer { get { return GetComponent(typeof(Renderer)) as Renderer; } }
-		public Collider collider { get { return GetComponent(typeof(Collider)) as Collider; } }
-		public AudioSource audio { get { return GetComponent(typeof(AudioSource)) as AudioSource; } }
-
-		public bool activeSelf { get { return mActive; } }
 
 		public bool activeInHierarchy
 		{
@@ -83,11 +75,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T AddComponent<T>() where T : Component
-		{
-			return (T)AddComponent(typeof(T));
-		}
-
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in mComponents)
@@ -95,12 +82,6 @@ namespace UnityEngine
 				if (type.IsInstanceOfType(c) && !c.mDestroyed) return c;
 			}
 			return null;
-		}
-
-		public T GetComponent<T>()
-		{
-			Component c = GetComponent(typeof(T));
-			return c == null ? default(T) : (T)(object)c;
 		}
 
 		internal void Attach(Component c)

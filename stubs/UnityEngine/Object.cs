@@ -77,18 +77,8 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Instantiate((Object)original);
-		}
-
 		// Old name of Destroy. Destroys at once (Unity waits for the end of the frame).
 		public static void DestroyObject(Object obj)
-		{
-			Destroy(obj);
-		}
-
-		public static void Destroy(Object obj)
 		{
 			if (IsNull(obj)) return;
 			GameObject go = obj as GameObject;
@@ -132,12 +122,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			return mGameObject == null ? null : mGameObject.GetComponent(type);
-		}
-
-		public T GetComponent<T>()
-		{
-			Component c = GetComponent(typeof(T));
-			return c == null ? default(T) : (T)(object)c;
 		}
 
 		// Shallow copy used by Instantiate; the caller attaches it to the new GameObject.

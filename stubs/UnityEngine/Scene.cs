@@ -15,8 +15,6 @@ namespace UnityEngine
 			this.direction = direction.normalized;
 		}
 
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
-
 		public override string ToString() { return "Origin: " + origin + ", Dir: " + direction; }
 	}
 
@@ -25,10 +23,9 @@ namespace UnityEngine
 	{
 		static readonly List<Camera> sCameras = new List<Camera>();
 
-		public float fieldOfView { get; set; } = 60f;
+		public float fieldOfView { get; } = 60f;
 
 		internal static void Register(Camera cam) { sCameras.Add(cam); }
-		internal static void ResetAll() { sCameras.Clear(); }
 
 		// The first camera made whose object is active in the scene.
 		public static Camera main
@@ -69,18 +66,13 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		Collider mCollider;
-		Vector3 mPoint;
 
 		internal RaycastHit(Collider collider)
 		{
 			mCollider = collider;
-			mPoint = collider.transform.position;
 		}
 
 		public Collider collider { get { return mCollider; } }
-		public Transform transform { get { return mCollider == null ? null : mCollider.transform; } }
-		// No geometry: the position of the hit collider's object.
-		public Vector3 point { get { return mPoint; } }
 	}
 
 	public static class Physics
@@ -130,16 +122,6 @@ namespace UnityEngine
 				}
 				return mShared;
 			}
-			set
-			{
-				mShared = value;
-				mOwnsMaterial = false;
-			}
-		}
-
-		public Material sharedMaterial
-		{
-			get { return mShared; }
 			set
 			{
 				mShared = value;

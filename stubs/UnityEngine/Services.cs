@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor
+		IPhonePlayer, Android, LinuxPlayer
 	}
 
 	public enum SystemLanguage
@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	public enum TextAnchor
 	{
-		UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight
+		UpperLeft, UpperCenter, MiddleLeft, MiddleCenter, MiddleRight, LowerCenter
 	}
 
 	// Every path gives a blank placeholder of the asked type, named after the path's last part.
@@ -27,8 +27,6 @@ namespace UnityEngine
 	{
 		public const int TextureSize = 1024;
 		static readonly Dictionary<string, Object> sCache = new Dictionary<string, Object>();
-
-		internal static void ResetAll() { sCache.Clear(); }
 
 		public static Object Load(string path)
 		{
@@ -85,7 +83,7 @@ namespace UnityEngine
 	{
 		static string sPersistentDataPath;
 
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+		public static RuntimePlatform platform { get; } = RuntimePlatform.LinuxPlayer;
 
 		// Default: the folder "save" under the current directory (made when first asked for).
 		public static string persistentDataPath
@@ -183,13 +181,6 @@ namespace UnityEngine
 			if (max < min) return sRandom.Next(max + 1, min + 1);
 			return sRandom.Next(min, max);
 		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (float)sRandom.NextDouble() * (max - min);
-		}
-
-		public static float value { get { return (float)sRandom.NextDouble(); } }
 	}
 
 	public static class QualitySettings
@@ -205,7 +196,6 @@ namespace UnityEngine
 		}
 
 		public T Call<T>(string methodName, params object[] args) { return default(T); }
-		public void Call(string methodName, params object[] args) { }
 		public T GetStatic<T>(string fieldName) { return default(T); }
 		public void Dispose() { }
 	}

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable
 	{
 		Transform mParent;
@@ -23,15 +21,10 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return mParent; }
-			set { SetParent(value, true); }
+			set { SetParent(value); }
 		}
 
-		public void SetParent(Transform newParent)
-		{
-			SetParent(newParent, true);
-		}
-
-		public void SetParent(Transform newParent, bool worldPositionStays)
+		void SetParent(Transform newParent)
 		{
 			if (ReferenceEquals(newParent, mParent)) return;
 			for (Transform t = newParent; t != null; t = t.mParent)
@@ -45,11 +38,8 @@ namespace UnityEngine
 			// A detached object stays in the world it came from (scene or prefab).
 			gameObject.mPrefab = newParent == null && prefab;
 			if (newParent != null) AttachTo(newParent);
-			if (worldPositionStays)
-			{
-				position = pos;
-				rotation = rot;
-			}
+			position = pos;
+			rotation = rot;
 			EngineHost.AwakePending(gameObject);
 		}
 
@@ -90,21 +80,14 @@ namespace UnityEngine
 			return mChildren[index];
 		}
 
-		// Direct child by name (active or not); "a/b" walks down a path.
+		// Direct child by name (active or not).
 		public Transform Find(string childName)
 		{
-			Transform current = this;
-			foreach (string part in childName.Split('/'))
+			foreach (Transform child in mChildren)
 			{
-				Transform next = null;
-				foreach (Transform child in current.mChildren)
-				{
-					if (child.name == part) { next = child; break; }
-				}
-				if (next == null) return null;
-				current = next;
+				if (child.name == childName) return child;
 			}
-			return current;
+			return null;
 		}
 
 		// Enumerates the direct children (over a copy, so the loop may re-parent them).
@@ -140,11 +123,7 @@ namespace UnityEngine
 		}
 
 		// Degrees, each in 0..360.
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 localEulerAngles
 		{
@@ -177,46 +156,21 @@ namespace UnityEngine
 			rotation = Quaternion.LookRotation(dir, worldUp);
 		}
 
-		public void LookAt(Transform target)
-		{
-			LookAt(target.position, Vector3.up);
-		}
-
+		// Moves along the object's own axes.
 		public void Translate(Vector3 translation)
 		{
-			Translate(translation, Space.Self);
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position = position + (relativeTo == Space.Self ? rotation * translation : translation);
+			position = position + rotation * translation;
 		}
 
 		public void Translate(float x, float y, float z)
 		{
-			Translate(new Vector3(x, y, z), Space.Self);
+			Translate(new Vector3(x, y, z));
 		}
 
+		// Turns about an axis of the object's own frame.
 		public void Rotate(Vector3 axis, float angle)
 		{
-			Rotate(axis, angle, Space.Self);
-		}
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) mLocalRotation = mLocalRotation * q;
-			else rotation = q * rotation;
-		}
-
-		public void Rotate(Vector3 eulerAngles)
-		{
-			mLocalRotation = mLocalRotation * Quaternion.Euler(eulerAngles);
-		}
-
-		public void Rotate(float xAngle, float yAngle, float zAngle)
-		{
-			Rotate(new Vector3(xAngle, yAngle, zAngle));
+			mLocalRotation = mLocalRotation * Quaternion.AngleAxis(angle, axis);
 		}
 	}
 }
