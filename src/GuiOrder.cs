@@ -5,12 +5,6 @@ using UnityEngine;
 /// </summary>
 public class GuiOrder : GuiItem
 {
-	public Service mService;
 	public bool mActive = true;
 	public int mRefresh;
-
-	public GuiOrder(Service service)
-	{
-		mService = service;
-	}
 }

@@ -6,11 +6,8 @@ using UnityEngine;
 /// </summary>
 public class GuiOrders : GuiWindow
 {
-	public System.Collections.Generic.List<GuiOrder> mOrders = new System.Collections.Generic.List<GuiOrder>();
-
 	public void Add(Service service)
 	{
-		service.mGui = new GuiOrder(service);
-		mOrders.Add(service.mGui);
+		service.mGui = new GuiOrder();
 	}
 }
