@@ -14,6 +14,24 @@ public class Tractor : MonoBehaviour
 	public Service mService;
 	public bool mContinuation;
 
+	/// <summary>
+	/// Takes an accepted order: the model of its machine stands in the workshop with the service,
+	/// and the service button and its time show. One tractor at a time.
+	/// </summary>
+	public static Tractor Accept(Service service)
+	{
+		GameObject model = GameObject.Find("Tractors").transform.Find(service.mTractor.ToString()).gameObject;
+		model.SetActive(true);
+		Tractor tractor = (Tractor)model.AddComponent(typeof(Tractor));
+		tractor.mService = service;
+		tractor.mContinuation = false;
+		Player.mTractor = tractor;
+		mPlace = EPlace.Groups;
+		Gui.SetButtonService(true);
+		Gui.mCarTime.SetService(service);
+		return tractor;
+	}
+
 	public static void Save()
 	{
 	}
