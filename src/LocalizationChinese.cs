@@ -73,14 +73,14 @@ public class LocalizationChinese : Localization
         Localization.mText[67] = "现在车修理不是问题\n\n 奖金：10 % 快修";
         Localization.mText[68] = "专业维修工具";
         Localization.mText[69] = "在专家的手里此类工具就能够创造奇迹.\n\n 奖金：20 % 快修";
-        Localization.mText[70] = "你想选择这个进行硫化？";
+        Localization.mText[70] = "你想选择这修复工具？";
         Localization.mText[71] = "基本的硫化";
         Localization.mText[72] = "在每个车间修理和更换车轮是必不可少的。";
         Localization.mText[73] = "半专业的硫化";
         Localization.mText[74] = "速度更快，结果一样的好.\n\n奖金：20%更快地换车轮";
         Localization.mText[75] = "专业的硫化";
         Localization.mText[76] = "时间就是金钱。快速，灵敏，毫不费力.\n\n 奖金：自动轮胎动平衡";
-        Localization.mText[77] = "你想选择这修复工具？";
+        Localization.mText[77] = "你想选择这个进行硫化？";
         Localization.mText[78] = "职业生涯培训";
         Localization.mText[79] = "提高水平玩家 % 分";
         Localization.mText[80] = "训练场";

@@ -90,7 +90,7 @@ public class LocalizationEnglish : Localization {
 		mText[ 67] = "No repair is a problem now.\n\nBonus: 10% faster repair.";
 		mText[ 68] = "Professional toolbox";
 		mText[ 69] = "These tools in a hand of professional can work wonders.\n\nBonus: 20% faster repair.";
-		mText[ 70] = "Do you want to choose this vulcanization?";
+		mText[ 70] = "Do you want to choose this toolbox?";
 
 		mText[ 71] = "Basic vulcanization";
 		mText[ 72] = "Repair and replacement of tires is essential in every workshop.";
@@ -98,7 +98,7 @@ public class LocalizationEnglish : Localization {
 		mText[ 74] = "Much faster and just as good\n\nBonus 20% faster tire change.";
 		mText[ 75] = "Professional vulcanization";
 		mText[ 76] = "Time is money. Quick, efficient and without any special effort.\n\nBonus: Automatic tire balancing.";
-		mText[ 77] = "Do you want to choose this toolbox?";
+		mText[ 77] = "Do you want to choose this vulcanization?";
 
 		mText[ 78] = "Basic training";
 		mText[ 79] = "Raises the Level of the Player by %v points.";

@@ -79,14 +79,14 @@ public class LocalizationFrench : Localization
 		Localization.mText[67] = "Maintenant aucune réparation ne te causera de problème.\n\nBonus: 10% plus de rapidité sur la réparation.";
 		Localization.mText[68] = "Les Outils Professionnels";
 		Localization.mText[69] = "Ces outils sont à l'origine des chefs-d'œuvres quand ils tombent entre les mains d'un professionnel.\n\nBonus: 20% plus de rapidité sur la réparations.";
-		Localization.mText[70] = "Veux-tu choisir cette vulcanisation pneumatique?";
+		Localization.mText[70] = "Veux-tu choisir ces outils?";
 		Localization.mText[71] = "La Vulcanisation de Base";
 		Localization.mText[72] = "La réparation et l'échange des pneus sont les activités de base de chaque atelier.";
 		Localization.mText[73] = "La vulcanisation semi-professionnelle";
 		Localization.mText[74] = "Beaucoup plus rapide et autant effective que la précédente.\n\nBonus: 20% plus de rapidité sur l'échange des pneus.";
 		Localization.mText[75] = "Vulcanisation pneumatique professionnelle";
 		Localization.mText[76] = "Le  temps c'est de l'argent. Rapidité, efficacité et sans grand effort.\n\nBonus: Équilibrage automatique.";
-		Localization.mText[77] = "Veux-tu choisir ces outils?";
+		Localization.mText[77] = "Veux-tu choisir cette vulcanisation pneumatique?";
 		Localization.mText[78] = "Formation de base";
 		Localization.mText[79] = "Augmente le niveau du joueur de %v points.";
 		Localization.mText[80] = "Formation en entreprise";

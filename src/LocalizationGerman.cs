@@ -73,14 +73,14 @@ public class LocalizationGerman : Localization
 		mText[67] = "Jetzt ist keine Reparatur mehr ein Problem für dich. \n\nBonus: 10% schnellere Reparatur";
 		mText[68] = "Professionelle Werkzeuge";
 		mText[69] = "Solche Werkzeuge in Hand eines Meisters können Wunder vollbringen.\n\nBonus: 20% schnellere Reparatur";
-		mText[70] = "Willst du diese Vulkanisierung wählen?";
+		mText[70] = "Willst du diese Werkzeuge wählen?";
 		mText[71] = "Grundvulkanisierung";
 		mText[72] = "Reifenreparatur und Reifenwechsel stellen Grundaufgaben in jeder Werkstatt dar.";
 		mText[73] = "Semiprofessionell Vulkanisierung";
 		mText[74] = "Viel schneller und dasselbe Ergebnis.\n\nBonus: 20% schnellerer Reifenwechsel.";
 		mText[75] = "Professionell Vulkanisierung";
 		mText[76] = "Zeit ist geld. Schnell, effizient und ohne große Anstrengung.\n\nBonus: Automatische Auswuchtung.";
-		mText[77] = "Willst du diese Werkzeuge wählen?";
+		mText[77] = "Willst du diese Vulkanisierung wählen?";
 		mText[78] = "Grundkurs";
 		mText[79] = "Hebt die Spielerstufe um %v Punkte an.";
 		mText[80] = "Industrielles Training";

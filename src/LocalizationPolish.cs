@@ -77,14 +77,14 @@ public class LocalizationPolish : Localization
 		mText[67] = "Teraz żadna naprawa nie będzie stanowić problemu.\n\nBonus: 10% szybsza naprawa.";
 		mText[68] = "Narzędzia profesjonalne";
 		mText[69] = "Takie narzędzia w ręku fachowca potrafią zdziałać cuda.\n\nBonus: 20% szybsza naprawa.";
-		mText[70] = "Czy chcesz wybrać tą wulkanizajcę?";
+		mText[70] = "Czy chcesz wybrać te narzędzia?";
 		mText[71] = "Wulkanizacja podstawowa";
 		mText[72] = "Naprawa i wymiana opon to podstawa w każdym warsztacie.";
 		mText[73] = "Wulkanizacja półprofesjonalna";
 		mText[74] = "Dużo szybciej, a efekt równie dobry jak poprzednio.\n\nBonus: 20% szybsza wymiana opon.";
 		mText[75] = "Wulkanizacja profesjonalna";
 		mText[76] = "Czas to pieniądz. Szybko, sprawnie i bez specjalnego wysiłku.\n\nBonus: Automatyczne wyważanie.";
-		mText[77] = "Czy chcesz wybrać te narzędzia?";
+		mText[77] = "Czy chcesz wybrać tą wulkanizajcę?";
 		mText[78] = "Kursy podstawowe";
 		mText[79] = "Podnosi Poziom Gracza o %v punktów.";
 		mText[80] = "Szkolenie fabryczne";

@@ -136,7 +136,7 @@ public static void Prepare (){
 	mText [67] = "Теперь любая поломка — не проблема.\n\nБонус: ремонт быстрее на 10%.";
 	mText [68] = "Профессиональные инструменты";
 	mText [69] = "Такие инструменты в руках специалиста вершат чудеса.\n\nБонус: ремонт быстрее на 20%.";
-	mText [70] = "Хотите выбрать эту вулканизацию?";
+	mText [70] = "Хотите выбрать эти инструменты?";
 	mText [71] = "Базовая вулканизация";
 	mText [72] = "Ремонт и замена шин — это главное в любой мастерской.";
 	mText [73] = "Полупрофессиональная вулканизация";
@@ -147,7 +147,7 @@ public static void Prepare (){
 	// Each award pair corresponds, in order, to one statistic label: 107 refers to the count at
 	// 91, 109 to 92, and so on up to 133 and 104. Thresholds are written with a period as the
 	// thousands separator, so "1.000" reads as one thousand.
-	mText [77] = "Хотите выбрать эти инструменты?";
+	mText [77] = "Хотите выбрать эту вулканизацию?";
 	mText [78] = "Базовые курсы";
 	mText [79] = "Повышает уровень игрока на %v очков.";
 	mText [80] = "Фабричное обучение";

@@ -107,7 +107,7 @@ public class LocalizationSpanish : Localization
 		mText[67] = "Ahora ninguna reparación va a ser un problema. \n\nBonus: la reparación un 10% más rápida.";
 		mText[68] = "Herramientas profesionales";
 		mText[69] = "Estas herramientas en manos de un profesional obran milagros.\n\nBonus la reparación un 20% más rápida.";
-		mText[70] = "¿Quieres elegir este vulcanizado?";
+		mText[70] = "¿Quieres elegir estas herramientas?";
 
 		// wybór narzędzi
 		mText[71] = "Vulcanizado básico";
@@ -116,7 +116,7 @@ public class LocalizationSpanish : Localization
 		mText[74] = "Más rápido y el efecto es igual de bueno que antes. \n\nBonus: el cambio de pneumáticos un 20% más rápido.";
 		mText[75] = "Vulcanizado profesional";
 		mText[76] = "El tiempo es oro. Rápido, eficiente y sin mayor esfuerzo.\n\nBonus: Equilibramiento automático.";
-		mText[77] = "¿Quieres elegir estas herramientas?";
+		mText[77] = "¿Quieres elegir este vulcanizado?";
 
 		// wieŸ wymagaæ (igraæ przez dni i wykonaæ r¿ne rzeczy)
 		mText[78] = "Cursos básicos";
