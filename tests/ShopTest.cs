@@ -23,15 +23,18 @@ public class ShopTest
 	}
 
 	[Fact]
-	public void BoughtPartsArriveAfterThirtySeconds()
+	public void BoughtPartsArriveAfterThirtySecondsWithDiscountFromFive()
 	{
 		string save;
-		string output = Run("tap 174 168\nwait 0.5\ntap 174 240\nwait 0.5\ntap 300 100\nwait 0.5\ntap 467 190\nwait 0.2\ntap 219 336\nwait 1\nscreen\nwait 30\nscreen\n", "|Main^Cash:1234:56^Player:1:0^Workshop:1:0", out save);
+		string output = Run("tap 174 168\nwait 0.5\ntap 174 240\nwait 0.5\ntap 300 100\nwait 0.5\ntap 467 190\ntap 467 190\ntap 467 190\ntap 467 190\nwait 0.2\nscreen\ntap 219 336\nwait 1\nscreen\nwait 30\nscreen\n", "|Main^Cash:1234:56^Player:1:0^Workshop:1:0", out save);
 
-		Assert.Contains("text \"+2  0:29\"", output);
-		Assert.Contains("text \"Side link (left)\" 100 70 300 30\ntext \"3\"", output);
-		Assert.Contains("^C1:3^", Saved(save, "Parts.dat"));
-		Assert.Contains("^Cash:1134:56^", Saved(save, "Main.dat"));
+		// Five at $50 with 20% off.
+		Assert.Contains("text \"$200\"", output);
+		Assert.Contains("text \"Discount: 20%\"", output);
+		Assert.Contains("text \"+5  0:29\"", output);
+		Assert.Contains("text \"Side link (left)\" 100 70 300 30\ntext \"6\"", output);
+		Assert.Contains("^C1:6^", Saved(save, "Parts.dat"));
+		Assert.Contains("^Cash:1034:56^", Saved(save, "Main.dat"));
 	}
 
 	[Fact]
