@@ -11,11 +11,12 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
+	/// Runs the host on a fresh save folder (or the folder given in reuse) holding the given
+	/// Main.dat and returns what it printed.
 	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save)
+	public static string RunHost(string script, string mainDat, string lang, out string save, string reuse = null)
 	{
-		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
+		save = reuse ?? Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(save);
 		if (mainDat != null) File.WriteAllText(Path.Combine(save, "Main.dat"), mainDat + "\n");
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "Host.dll --save " + save + " --seed 1");
