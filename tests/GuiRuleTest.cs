@@ -5,6 +5,7 @@ using Xunit;
 /// The button rule the menus rest on: one click per press that lands on it, only while active
 /// and taking input.
 /// </summary>
+[Collection("GuiInput")]
 public class GuiRuleTest
 {
 	static void Frame(GuiButton button, float x, float y, bool held)

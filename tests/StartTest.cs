@@ -13,11 +13,22 @@ public class StartTest
 	/// <summary>
 	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
 	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save)
+	public static string RunHost(string script, string mainDat, string lang, out string save, params string[] files)
 	{
 		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(save);
 		if (mainDat != null) File.WriteAllText(Path.Combine(save, "Main.dat"), mainDat + "\n");
+		// More save files: a name, then its content.
+		for (int n = 0; n + 1 < files.Length; n += 2)
+			File.WriteAllText(Path.Combine(save, files[n]), files[n + 1] + "\n");
+		return RunHost(script, save, lang);
+	}
+
+	/// <summary>
+	/// Runs the host on an existing save folder, as a restart does.
+	/// </summary>
+	public static string RunHost(string script, string save, string lang)
+	{
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "Host.dll --save " + save + " --seed 1");
 		info.WorkingDirectory = AppContext.BaseDirectory;
 		info.RedirectStandardInput = true;
