@@ -11,14 +11,24 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder (or the folder given in reuse) holding the given
-	/// Main.dat and returns what it printed.
+	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
 	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save, string reuse = null)
+	public static string RunHost(string script, string mainDat, string lang, out string save, params string[] files)
 	{
-		save = reuse ?? Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
+		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(save);
 		if (mainDat != null) File.WriteAllText(Path.Combine(save, "Main.dat"), mainDat + "\n");
+		// More save files: a name, then its content.
+		for (int n = 0; n + 1 < files.Length; n += 2)
+			File.WriteAllText(Path.Combine(save, files[n]), files[n + 1] + "\n");
+		return RunHost(script, save, lang);
+	}
+
+	/// <summary>
+	/// Runs the host on an existing save folder, as a restart does.
+	/// </summary>
+	public static string RunHost(string script, string save, string lang)
+	{
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "Host.dll --save " + save + " --seed 1");
 		info.WorkingDirectory = AppContext.BaseDirectory;
 		info.RedirectStandardInput = true;

@@ -42,11 +42,9 @@ public class TasksTest
 	public void TaskReachedInPlayPaysOnOkAndTheTasksSurviveARestart()
 	{
 		// A training that ends two seconds in lifts the player to level 4, the master task's goal.
-		string save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(save);
-		File.WriteAllText(Path.Combine(save, "Careers.dat"), "|Working^Training:R1:2\n");
-		File.WriteAllText(Path.Combine(save, "Tasks.dat"), "|Task^Type:2:0^Goal:4:10^Progress:3|Task^Type:0:12^Goal:20:2^Progress:7|Task^Type:0:15^Goal:3:3^Progress:1\n");
-		string[] first = Screens(StartTest.RunHost(ToMain + "wait 3\ntap 159 356\nwait 1\nscreen\ntap 259 356\nwait 1\n" + OpenTasks + "quit\n", "|Main^Cash:1234:56^Player:3:60^Workshop:2:4", "en_US.UTF-8", out save, save));
+		string save;
+		string[] first = Screens(StartTest.RunHost(ToMain + "wait 3\ntap 159 356\nwait 1\nscreen\ntap 259 356\nwait 1\n" + OpenTasks + "quit\n", "|Main^Cash:1234:56^Player:3:60^Workshop:2:4", "en_US.UTF-8", out save,
+			"Careers.dat", "|Working^Training:R1:2", "Tasks.dat", "|Task^Type:2:0^Goal:4:10^Progress:3|Task^Type:0:12^Goal:20:2^Progress:7|Task^Type:0:15^Goal:3:3^Progress:1"));
 
 		Assert.Contains("text \"Congratulations!\\nTask completed:\"", first[0]);
 		Assert.Contains("text \"Gain 4 Player Level\"", first[0]);
@@ -58,7 +56,7 @@ public class TasksTest
 		Assert.Contains("text \"1/3\"", first[1]);
 		Assert.Contains("^Tasks:1", File.ReadAllText(Path.Combine(save, "Stats.dat")));
 
-		string[] second = Screens(StartTest.RunHost(ToMain + OpenTasks + "quit\n", null, "en_US.UTF-8", out save, save));
+		string[] second = Screens(StartTest.RunHost(ToMain + OpenTasks + "quit\n", save, "en_US.UTF-8"));
 		Assert.Equal(first[1], second[0]);
 	}
 
