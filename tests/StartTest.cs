@@ -11,13 +11,16 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
+	/// Runs the host on a fresh save folder holding the given Main.dat (and further save files, given
+	/// as name and content pairs) and returns what it printed.
 	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save)
+	public static string RunHost(string script, string mainDat, string lang, out string save, params string[] files)
 	{
 		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(save);
 		if (mainDat != null) File.WriteAllText(Path.Combine(save, "Main.dat"), mainDat + "\n");
+		for (int i = 0; i + 1 < files.Length; i += 2)
+			File.WriteAllText(Path.Combine(save, files[i]), files[i + 1] + "\n");
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "Host.dll --save " + save + " --seed 1");
 		info.WorkingDirectory = AppContext.BaseDirectory;
 		info.RedirectStandardInput = true;
