@@ -28,13 +28,13 @@ public class GuiOptions : GuiWindow
 		mBackground = new GuiImage(Content.mTextureMainMenu, 17, 0f, 0f);
 		mBackground.SetSize(Gui.mWidth, (int)mRect.height);
 
-		mBar = new GuiImage(Content.mTextureMainMenu, 27);
+		mBar = new GuiImage(Content.mTextureMainMenu, 37);
 		mBar.SetSize(Gui.mWidth, Gui.mBackHeight);
 		mBar.SetPosition(mRect, 0, 0, EAlign.LeftDown);
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 0, 0, EAlign.LeftDown);
-		mButtonBack.AddIcon(Content.mTextureMainMenu, 76, 0, 0, EAlign.Center);
+		mButtonBack.AddIcon(Content.mTextureMainMenu, 42, 0, 0, EAlign.Center);
 		mButtonBack.onClick += onClickBack;
 
 		// main: one button a page, in the order of the states

@@ -26,7 +26,7 @@ public class GuiOrders : GuiWindow
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 20, 0, EAlign.LeftDown);
-		mButtonBack.AddIcon(Content.mTextureMainMenu, 44, 0, 0, EAlign.Center);
+		mButtonBack.AddIcon(Content.mTextureMainMenu, 42, 0, 0, EAlign.Center);
 		mButtonBack.onClick += onClickBack;
 
 		mItems = new GuiList(false, 0, 0, Gui.mWidth, (int)mRect.height - Gui.mBackHeight, 160);

@@ -29,7 +29,7 @@ public class GuiServiceInfo : GuiWindow
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 20, 0, EAlign.LeftDown);
-		mButtonBack.AddIcon(Content.mTextureMainMenu, 44, 0, 0, EAlign.Center);
+		mButtonBack.AddIcon(Content.mTextureMainMenu, 42, 0, 0, EAlign.Center);
 		mButtonBack.onClick += onClickBack;
 
 		mClient = new GuiImage();

@@ -20,13 +20,13 @@ public class GuiStatistics : GuiWindow
 		mBackground = new GuiImage(Content.mTextureMainMenu, 17, 0f, 0f);
 		mBackground.SetSize(Gui.mWidth, (int)mRect.height);
 
-		mBar = new GuiImage(Content.mTextureMainMenu, 27);
+		mBar = new GuiImage(Content.mTextureMainMenu, 37);
 		mBar.SetSize(Gui.mWidth, Gui.mBackHeight);
 		mBar.SetPosition(mRect, 0, 0, EAlign.LeftDown);
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 0, 0, EAlign.LeftDown);
-		mButtonBack.AddIcon(Content.mTextureMainMenu, 76, 0, 0, EAlign.Center);
+		mButtonBack.AddIcon(Content.mTextureMainMenu, 42, 0, 0, EAlign.Center);
 		mButtonBack.onClick += onClickBack;
 
 		// StatsHighscore and the Stats keys after it follow the rows.

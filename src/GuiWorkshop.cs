@@ -45,7 +45,7 @@ public class GuiWorkshop : GuiWindow
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 0, 0, EAlign.LeftDown);
-		mButtonBack.AddIcon(Content.mTextureMainMenu, 101, 0, 0, EAlign.Center);
+		mButtonBack.AddIcon(Content.mTextureMainMenu, 42, 0, 0, EAlign.Center);
 		mButtonBack.onClick += onClickBack;
 
 		// The tabs in the picker, two rows of three like the equipment page.
