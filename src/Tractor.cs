@@ -1,22 +1,39 @@
+/*
+ * The tractor of the accepted service in the workshop, with its units. Accept puts the machine in
+ * the workshop and builds its unit graph; ServiceStart takes the player to it. The places are the
+ * three groups (Groups) and one group's parts (Group): a tap enters a group or selects a part, and
+ * Back steps out again. GuiCar reads the static state, GuiUnit and GuiDetached call the actions.
+ */
 using UnityEngine;
+using System.Collections.Generic;
 
-/// <summary>
-/// The tractor of the accepted service in the workshop, with its units. The service's flow is
-/// written with the service job; GuiCar reads the static state.
-/// </summary>
 public class Tractor : MonoBehaviour
 {
 	public static EPlace mPlace = EPlace.Groups;
 	public static int mUnitsDiagnostics;
 	public static int mUnitsDetached;
 	public static Transform mSelectedGroup;
+	public static Unit mSelectedUnit;
 
 	public Service mService;
 	public bool mContinuation;
+	public List<Unit> mUnits = new List<Unit>();
+
+	/// <summary>
+	/// One node a group, in EPartGroup's order; each unit's mGroup is one of them.
+	/// </summary>
+	private Transform[] mGroups = new Transform[3];
+
+	private bool mTouch;
+	private float mRotating;
+	private float mX;
+	private float mY;
+	private RaycastHit mHit = new RaycastHit();
 
 	/// <summary>
 	/// Takes an accepted order: the model of its machine stands in the workshop with the service,
-	/// and the service button and its time show. One tractor at a time.
+	/// and the service button and its time show. One tractor at a time. It takes no touch until
+	/// the service starts.
 	/// </summary>
 	public static Tractor Accept(Service service)
 	{
@@ -25,31 +42,238 @@ public class Tractor : MonoBehaviour
 		Tractor tractor = (Tractor)model.AddComponent(typeof(Tractor));
 		tractor.mService = service;
 		tractor.mContinuation = false;
+		tractor.enabled = false;
 		Player.mTractor = tractor;
 		mPlace = EPlace.Groups;
+		mSelectedGroup = null;
+		mSelectedUnit = null;
+		mUnitsDetached = 0;
+		tractor.SetUnits();
+		tractor.SetBodyView();
 		Gui.SetButtonService(true);
 		Gui.mCarTime.SetService(service);
 		return tractor;
 	}
 
-	public static void Save()
+	/// <summary>
+	/// The unit graph: a unit's children are the units that must come off first. All of them are
+	/// set before any Unit.Set, which hands the children their parents.
+	/// </summary>
+	private void SetUnits()
 	{
+		for (int g = 0; g < mGroups.Length; g++)
+		{
+			string name = ((EPartGroup)g).ToString();
+			mGroups[g] = transform.Find(name);
+			if (mGroups[g] == null)
+			{
+				mGroups[g] = new GameObject(name).transform;
+				mGroups[g].parent = transform;
+			}
+		}
+
+		TractorData data = TractorData.Get(mService.mTractor);
+		foreach (UnitData unitData in data.mUnits)
+		{
+			Transform node = transform.Find(unitData.mName);
+			Unit unit = (Unit)node.gameObject.AddComponent(typeof(Unit));
+			unit.mCollider = node.Find("Kolizja");
+			mUnits.Add(unit);
+		}
+		for (int i = 0; i < mUnits.Count; i++)
+		{
+			foreach (string name in data.mUnits[i].mDetached)
+				mUnits[i].mChilds.Add(GetUnit(name));
+		}
+		foreach (List<ServiceUnit> list in new List<ServiceUnit>[] { mService.mChassis, mService.mEngine, mService.mWheel })
+		{
+			foreach (ServiceUnit serviceUnit in list)
+			{
+				Unit unit = GetUnit(serviceUnit.mData.mName);
+				unit.Set(mGroups[(int)serviceUnit.mData.mPart.mGroup]);
+				unit.SetService(serviceUnit);
+			}
+		}
+		SetUnitsDiagnostics();
 	}
 
-	public static void Load()
+	private Unit GetUnit(string name)
 	{
+		return mUnits.Find(unit => unit.name == name);
 	}
 
 	public void ServiceStart()
 	{
+		mContinuation = true;
+		enabled = true;
+		mTouch = false;
+		Player.mWorkshop.SetCarView();
+		Gui.mCar.SetService(mService);
+		ShowGroups();
 	}
 
-	public void SetBodyView()
+	private void Update()
 	{
+		// An open window takes the touch, and a press on a widget is not the machine's.
+		if (Gui.mInput != null)
+		{
+			mTouch = false;
+			return;
+		}
+		if (!mTouch && GuiInput.mIsDown && GuiInput.mOver == null && !GuiInput.mDownButton)
+		{
+			mTouch = true;
+			mRotating = 0;
+		}
+		else if (mTouch && !GuiInput.mIsDown)
+		{
+			mTouch = false;
+			// A release after little movement is a tap on what lies under it; a drag turns the view.
+			if (mRotating < 10 && Physics.Raycast(Camera.main.ScreenPointToRay(GuiInput.mPositionWorld), out mHit) && mHit.collider != null)
+				Touch(mHit.collider.transform);
+		}
+		else if (mTouch)
+		{
+			mRotating += Mathf.Abs(GuiInput.mPositionWorld.x - mX) + Mathf.Abs(GuiInput.mPositionWorld.y - mY);
+			Camera.main.transform.RotateAround(Gui.mCameraPivot.position, Vector3.up, (GuiInput.mPositionWorld.x - mX) / Gui.mRatio * Time.deltaTime * (Player.mSpeedRotation + Player.mFasterRotation * Player.mSpeedRotationFaster));
+		}
+		mX = GuiInput.mPositionWorld.x;
+		mY = GuiInput.mPositionWorld.y;
 	}
 
+	/// <summary>
+	/// In Groups a tap on a part (its Kolizja) or on a group enters that group; in a group a tap
+	/// on one of its parts selects it.
+	/// </summary>
+	private void Touch(Transform hit)
+	{
+		Unit unit = (Unit)hit.parent.GetComponent(typeof(Unit));
+		if (mPlace == EPlace.Groups && unit != null)
+			ShowGroup(unit.mGroup);
+		else if (mPlace == EPlace.Groups && System.Array.IndexOf(mGroups, hit) >= 0)
+			ShowGroup(hit);
+		else if (mPlace == EPlace.Group && unit != null && unit.mGroup == mSelectedGroup)
+			Select(unit);
+	}
+
+	/// <summary>
+	/// The whole machine with its three groups; detached parts show in place, faded.
+	/// </summary>
+	public void ShowGroups()
+	{
+		Deselect();
+		mPlace = EPlace.Groups;
+		mSelectedGroup = null;
+		foreach (Unit unit in mUnits)
+			unit.ShowGroups();
+		SetUnitsDiagnostics();
+	}
+
+	/// <summary>
+	/// One group's parts that are on the machine; the rest is hidden.
+	/// </summary>
+	public void ShowGroup(Transform group)
+	{
+		Deselect();
+		mPlace = EPlace.Group;
+		mSelectedGroup = group;
+		foreach (Unit unit in mUnits)
+		{
+			if (unit.mDetachingAttaching)
+				unit.SetAttachedDetached();
+			bool shown = unit.mGroup == group && unit.mAttached;
+			unit.SetVisibility(shown);
+			if (shown)
+			{
+				unit.SetPosition();
+				unit.SetColor();
+			}
+		}
+		SetUnitsDiagnostics();
+	}
+
+	/// <summary>
+	/// Selects a part, on the machine or detached, in its own group: its name shows and GuiUnit
+	/// offers what can be done with it.
+	/// </summary>
+	public void Select(Unit unit)
+	{
+		if (mSelectedGroup != unit.mGroup)
+			ShowGroup(unit.mGroup);
+		else
+			Deselect();
+		mSelectedUnit = unit;
+		if (unit.mAttached)
+			unit.Select();
+		Gui.SetPartName(Localization.Get(unit.mService.mData.mPart.mTranslate));
+		Gui.mCar.mUnit.Set(unit);
+	}
+
+	public void Deselect()
+	{
+		if (mSelectedUnit == null)
+			return;
+		// A unit that has started to come off is no longer selected and keeps running.
+		if (mSelectedUnit.mSelected)
+			mSelectedUnit.Deselect();
+		mSelectedUnit = null;
+		Gui.SetPartName(string.Empty);
+		Gui.mCar.mUnit.Set(null);
+	}
+
+	/// <summary>
+	/// Detaches the selected part when nothing sits on it any more.
+	/// </summary>
+	public void Detach()
+	{
+		Unit unit = mSelectedUnit;
+		unit.SetCanBeDetached();
+		if (!unit.mCanBeDetached)
+		{
+			Gui.mMessage.SetInfo(Localization.Get(ETranslate.CarUnitDetachedFirst));
+			Gui.mMessage.mButtonOk.onClick += onClickMessageOk;
+			Gui.ShowMessage();
+			return;
+		}
+		unit.SetDetachedByScrew();
+		// The wrench branches here: a unit with mDetachByScrew set goes through the toolbox and the
+		// screw, which end in DetachUnit.
+		DetachUnit(unit);
+	}
+
+	public void DetachUnit(Unit unit)
+	{
+		// The detach runs in the unit's Update, and it ends without telling the tractor.
+		unit.enabled = true;
+		unit.Detach();
+		Deselect();
+		mUnitsDetached++;
+		Sound.mDetach.Play();
+	}
+
+	/// <summary>
+	/// Puts the selected part back, or asks for the detached part under it first.
+	/// </summary>
+	public void Attach()
+	{
+		Unit unit = mSelectedUnit;
+		Unit first = unit.GetFirstAttached();
+		if (first != null)
+		{
+			Gui.mCar.mUnit.ShowAttachedFirst(first);
+			return;
+		}
+		Deselect();
+		unit.Attach();
+	}
+
+	/// <summary>
+	/// The end of an attach.
+	/// </summary>
 	public void AttachedUnit(Unit unit)
 	{
+		mUnitsDetached--;
+		Sound.mAttach.Play();
 	}
 
 	public void SetRepaired(Unit unit)
@@ -60,15 +284,145 @@ public class Tractor : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// One step out of the current place.
+	/// </summary>
 	public void ShowBack()
 	{
+		switch (mPlace)
+		{
+			case EPlace.Group:
+				if (mSelectedUnit != null)
+					Deselect();
+				else
+					ShowGroups();
+				break;
+		}
 	}
 
+	/// <summary>
+	/// Diagnoses the parts not yet diagnosed in the whole machine, or in the selected group.
+	/// </summary>
 	public void Diagnostics()
 	{
+		List<Unit> units = mUnits.FindAll(ToDiagnose);
+		foreach (Unit unit in units)
+			unit.SetDiagnosed();
+		mUnitsDiagnostics = 0;
+		Player.SetDiagnosed(units.Count);
+		Gui.mDiagnostics.Show(units);
 	}
 
+	private bool ToDiagnose(Unit unit)
+	{
+		return (mSelectedGroup == null || unit.mGroup == mSelectedGroup) && unit.mStatusType == EUnitStatus.Unknown;
+	}
+
+	private void SetUnitsDiagnostics()
+	{
+		mUnitsDiagnostics = mUnits.FindAll(ToDiagnose).Count;
+	}
+
+	/// <summary>
+	/// The service is given up: lost, nothing paid.
+	/// </summary>
 	public void ServiceResignation()
 	{
+		ServiceEnd();
+	}
+
+	/// <summary>
+	/// The workshop comes back and the machine leaves it, its parts on and unpainted.
+	/// </summary>
+	public void ServiceEnd()
+	{
+		Deselect();
+		Player.mWorkshop.Show();
+		Gui.mCar.EndService();
+		Gui.mCarTime.EndService();
+		Gui.SetButtonService(false);
+		Player.mTractor = null;
+		foreach (Unit unit in mUnits)
+		{
+			unit.mStatusType = EUnitStatus.Unknown;
+			unit.SetAttached();
+			DestroyObject(unit);
+		}
+		gameObject.SetActive(false);
+		DestroyObject(this);
+	}
+
+	/// <summary>
+	/// The body paint: plain at the lowest quality, else reflecting the workshop it stands in, in
+	/// the service's colour.
+	/// </summary>
+	public void SetBodyView()
+	{
+		Material paint = Player.mQuality == 0 ? Content.mMaterialTractor : (Player.mWorkshopSet == 1 ? Content.mMaterialTractorW1 : Content.mMaterialTractorW2);
+		paint.color = mService.mColor;
+		if (renderer != null)
+			renderer.material = paint;
+	}
+
+	void onClickMessageOk(GuiButton button, object tag)
+	{
+		Gui.mMessage.mButtonOk.onClick -= onClickMessageOk;
+		Gui.HideMessage();
+	}
+
+	/// <summary>
+	/// Writes Tractor.dat, without a tractor too, so an ended service does not come back.
+	/// </summary>
+	public static void Save()
+	{
+		Data.Prepare();
+		if (Player.mTractor != null)
+		{
+			Player.mTractor.mService.SaveData();
+			foreach (Unit unit in Player.mTractor.mUnits)
+				unit.SaveData();
+			Data.AddGroup("Tractor");
+			Data.AddData("Continuation", Player.mTractor.mContinuation);
+		}
+		Data.Save("Tractor.dat");
+	}
+
+	/// <summary>
+	/// Brings the accepted service back as it was: the service, then each unit by its code.
+	/// </summary>
+	public static void Load()
+	{
+		if (!Data.Load("Tractor.dat"))
+			return;
+		Tractor tractor = null;
+		foreach (DataGroup group in Data.mGroups)
+		{
+			switch (group.mName)
+			{
+				case "Service":
+					tractor = Accept(new Service(group));
+					break;
+				case "Unit":
+					string code = group.mItems[0].GetString(0);
+					tractor.mUnits.Find(unit => unit.mService.mData.mCode == code).LoadData(group);
+					break;
+				case "Tractor":
+					tractor.mContinuation = group.mItems[0].GetBool(0);
+					break;
+			}
+		}
+		if (tractor == null)
+			return;
+		// A detached part stays off the machine, and may go back once its parents are on.
+		foreach (Unit unit in tractor.mUnits)
+		{
+			if (!unit.mAttached)
+			{
+				unit.SetCanBeAttached();
+				unit.SetVisibility(false);
+				mUnitsDetached++;
+			}
+		}
+		tractor.SetUnitsDiagnostics();
 	}
 }
