@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -11,13 +12,15 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
+	/// Runs the host on a fresh save folder holding the given Main.dat (and other save files) and
+	/// returns what it printed.
 	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save)
+	public static string RunHost(string script, string mainDat, string lang, out string save, Dictionary<string, string> files = null)
 	{
 		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(save);
 		if (mainDat != null) File.WriteAllText(Path.Combine(save, "Main.dat"), mainDat + "\n");
+		if (files != null) foreach (KeyValuePair<string, string> file in files) File.WriteAllText(Path.Combine(save, file.Key), file.Value);
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "Host.dll --save " + save + " --seed 1");
 		info.WorkingDirectory = AppContext.BaseDirectory;
 		info.RedirectStandardInput = true;
