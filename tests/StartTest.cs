@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -11,7 +12,8 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
+	/// Runs the host on a fresh save folder holding the given Main.dat (and other save files) and
+	/// returns what it printed.
 	/// </summary>
 	public static string RunHost(string script, string mainDat, string lang, out string save, params string[] files)
 	{
@@ -22,6 +24,20 @@ public class StartTest
 		for (int n = 0; n + 1 < files.Length; n += 2)
 			File.WriteAllText(Path.Combine(save, files[n]), files[n + 1] + "\n");
 		return RunHost(script, save, lang);
+	}
+
+	/// <summary>
+	/// The same, with the other save files by name.
+	/// </summary>
+	public static string RunHost(string script, string mainDat, string lang, out string save, Dictionary<string, string> files)
+	{
+		List<string> list = new List<string>();
+		foreach (KeyValuePair<string, string> file in files)
+		{
+			list.Add(file.Key);
+			list.Add(file.Value);
+		}
+		return RunHost(script, mainDat, lang, out save, list.ToArray());
 	}
 
 	/// <summary>
