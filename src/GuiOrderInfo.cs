@@ -157,6 +157,7 @@ public class GuiOrderInfo : GuiWindow
 		Service.Remove(mService);
 		Tractor.Accept(mService);
 		Gui.mOrders.Close();
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Order");
 	}
 
 	private void onClickCancel(GuiButton sender, object tag)

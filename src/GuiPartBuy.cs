@@ -156,6 +156,7 @@ public class GuiPartBuy : GuiWindow
 	{
 		mPart.Buy(mNumber, GetCost(), false);
 		Gui.HidePopup(this);
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Bought");
 	}
 
 	private void onClickFaster(GuiButton button, object tag)
@@ -173,6 +174,7 @@ public class GuiPartBuy : GuiWindow
 		Player.SetCoins(-Gui.mCoins.mCount);
 		mPart.Buy(mNumber, GetCost(), true);
 		FasterHide();
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Bought");
 	}
 
 	private void FasterHide()

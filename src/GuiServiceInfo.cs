@@ -109,5 +109,6 @@ public class GuiServiceInfo : GuiWindow
 		SetHided();
 		Gui.mState = EGuiState.Main;
 		Gui.mWindowShowed = null;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Back");
 	}
 }

@@ -98,6 +98,7 @@ public class GuiStatistics : GuiWindow
 		SetHided();
 		Gui.mState = EGuiState.Main;
 		Gui.mWindowShowed = null;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Back");
 		// The tap that closed the screen must not reach the workshop behind it.
 		GuiInput.Clear();
 	}

@@ -87,6 +87,7 @@ public class GuiTasks : GuiWindow
 		SetHided();
 		Gui.mState = EGuiState.Main;
 		Gui.mWindowShowed = null;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Back");
 	}
 
 	/// <summary>

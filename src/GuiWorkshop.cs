@@ -157,6 +157,7 @@ public class GuiWorkshop : GuiWindow
 	private void onClickTab(GuiButton button, object tag)
 	{
 		mState = (EGuiWorkshopState)tag;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext(mState.ToString());
 	}
 
 	private void onClickBack(GuiButton button, object tag)
@@ -175,6 +176,7 @@ public class GuiWorkshop : GuiWindow
 			Gui.mWindowShowed = null;
 			Hide();
 			SetHided();
+			if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Back");
 		}
 	}
 

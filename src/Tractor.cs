@@ -207,6 +207,8 @@ public class Tractor : MonoBehaviour
 			unit.Select();
 		Gui.SetPartName(Localization.Get(unit.mService.mData.mPart.mTranslate));
 		Gui.mCar.mUnit.Set(unit);
+		// The tutorial hears of the part's group ("Wheel").
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext(unit.mGroup.name);
 	}
 
 	public void Deselect()
@@ -311,6 +313,7 @@ public class Tractor : MonoBehaviour
 		mUnitsDiagnostics = 0;
 		Player.SetDiagnosed(units.Count);
 		Gui.mDiagnostics.Show(units);
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Diagnostics");
 	}
 
 	private bool ToDiagnose(Unit unit)
