@@ -224,6 +224,7 @@ public static class Program
 			foreach (Part part in groups[g])
 				AddUnit(part.mName, group.transform).SetActive(false);
 		}
+		List<Part> wrenches = Part.mParts.FindAll(part => part.mWrench != EPartWrench.None);
 		Part.mParts.Clear();
 		foreach (List<Part> list in groups) list.Clear();
 
@@ -238,8 +239,25 @@ public static class Program
 		AddUnit("WheelSide", vulcanization.transform);
 		vulcanization.AddComponent(typeof(Vulcanization));
 
+		// The tool cabinet with the camera's pose before it, and one wrench for each the parts name,
+		// the normal ones in the upper drawer and the socket ones in the middle drawer.
 		GameObject toolbox = Add("Toolbox", null, new Vector3(-3, 0, 0));
+		Add("Pivot", toolbox.transform, new Vector3(-3, 1, -1.5f)).transform.LookAt(new Vector3(-3, 1, 0));
+		Transform[] drawers = { Add("Upper", toolbox.transform, new Vector3(-3, 1.2f, 0)).transform, Add("Middle", toolbox.transform, new Vector3(-3, 0.8f, 0)).transform };
+		foreach (Part part in wrenches)
+		{
+			Transform drawer = drawers[part.mWrench == EPartWrench.Normal ? 0 : 1];
+			string name = part.mWrench.ToString() + part.mWrenchSize;
+			if (drawer.Find(name) != null) continue;
+			GameObject wrench = Add(name, drawer, drawer.position + Vector3.right * 0.1f * drawer.childCount);
+			wrench.AddComponent(typeof(MeshRenderer));
+			wrench.AddComponent(typeof(Collider));
+			Tool tool = (Tool)wrench.AddComponent(typeof(Tool));
+			tool.mWrench = part.mWrench;
+			tool.mSize = part.mWrenchSize;
+		}
 		toolbox.AddComponent(typeof(Toolbox));
+		Add("ToolScrew", null, Vector3.zero).AddComponent(typeof(ToolScrew));
 
 		GameObject tractors = Add("Tractors", null, Vector3.zero);
 		TractorData[] models = { TractorWT25.mData, TractorBisonDynamic.mData };

@@ -14,6 +14,7 @@ public class GuiUnit : GuiWindow
 
 	public GuiButton mButtonDetach;
 	public GuiButton mButtonAttach;
+	public GuiButton mButtonKey;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -24,6 +25,7 @@ public class GuiUnit : GuiWindow
 
 		mButtonDetach = AddButton(45, onClickDetach);
 		mButtonAttach = AddButton(51, onClickAttach);
+		mButtonKey = AddButton(50, onClickKey);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -51,7 +53,7 @@ public class GuiUnit : GuiWindow
 			return;
 		}
 		if (unit.mAttached)
-			mButtons.Add(mButtonDetach);
+			mButtons.Add(unit.mDetachByScrew ? mButtonKey : mButtonDetach);
 		else if (unit.mStatusType == EUnitStatus.Unknown || unit.mStatusType == EUnitStatus.Green)
 			mButtons.Add(mButtonAttach);
 
@@ -93,6 +95,11 @@ public class GuiUnit : GuiWindow
 	void onClickDetach(GuiButton button, object tag)
 	{
 		Player.mTractor.Detach();
+	}
+
+	void onClickKey(GuiButton button, object tag)
+	{
+		Player.mToolbox.Show(Tractor.mSelectedUnit);
 	}
 
 	void onClickAttach(GuiButton button, object tag)

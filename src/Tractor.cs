@@ -236,8 +236,13 @@ public class Tractor : MonoBehaviour
 			return;
 		}
 		unit.SetDetachedByScrew();
-		// The wrench branches here: a unit with mDetachByScrew set goes through the toolbox and the
-		// screw, which end in DetachUnit.
+		// A part that needs a wrench offers the key instead: the toolbox and the screw end in
+		// DetachUnit.
+		if (unit.mDetachByScrew)
+		{
+			Gui.mCar.mUnit.Set(unit);
+			return;
+		}
 		DetachUnit(unit);
 	}
 
@@ -296,6 +301,12 @@ public class Tractor : MonoBehaviour
 					Deselect();
 				else
 					ShowGroups();
+				break;
+			case EPlace.Toolbox:
+				Player.mToolbox.Hide();
+				break;
+			case EPlace.ToolScrew:
+				Player.mToolScrew.Hide();
 				break;
 		}
 	}
