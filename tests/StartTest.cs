@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -9,6 +10,17 @@ using Xunit;
 public class StartTest
 {
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
+
+	/// <summary>
+	/// Runs the host on a fresh save folder holding the given Main.dat and other save files.
+	/// </summary>
+	public static string RunHost(string script, string mainDat, string lang, out string save, Dictionary<string, string> files)
+	{
+		save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(save);
+		foreach (KeyValuePair<string, string> file in files) File.WriteAllText(Path.Combine(save, file.Key), file.Value);
+		return RunHost(script, mainDat, lang, out save, save);
+	}
 
 	/// <summary>
 	/// Runs the host on a fresh save folder (or the folder given in reuse) holding the given

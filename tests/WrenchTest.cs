@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -23,11 +23,10 @@ public class WrenchTest
 	public void WrongWrenchIsRefusedAndTheRightOneTurnedClockwiseDetachesThePart()
 	{
 		// The hook (socket 19) of a started service has been found to need a wrench.
-		string save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(save);
-		File.WriteAllText(Path.Combine(save, "Tractor.dat"), "|Service^Tractor:0^Data:A1^Unit:C6:20|Unit^C:C6^S:20^A:1^D:1:1:0|Tractor^Continuation:1\n");
+		string save;
+		string tractor = "|Service^Tractor:0^Data:A1^Unit:C6:20|Unit^C:C6^S:20^A:1^D:1:1:0|Tractor^Continuation:1\n";
 		string script = ToHook + Key + Wrench("Secket17") + "screen\ntap 400 296\nwait 0.5\n" + Wrench("Secket19") + Quarter + "screen\n" + Back + "screen\n" + Key + Wrench("Secket19") + Turn + "screen\nquit\n";
-		string[] screens = StartTest.RunHost(script, "|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, save).Split("image MainMenu 27 ");
+		string[] screens = StartTest.RunHost(script, "|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, new Dictionary<string, string> { { "Tractor.dat", tractor } }).Split("image MainMenu 27 ");
 
 		Assert.Contains("text \"Wrong wrench!\"", screens[1]);
 		Assert.Contains("text \"25%\"", screens[2]);
