@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -42,7 +41,7 @@ public class ServiceTest
 			// Into the wheels, the knuckle first: the wheel still sits on it.
 			"touch Tractors/WT25/K1_Zwrotnica/Kolizja 400 300\ntouch Tractors/WT25/K1_Zwrotnica/Kolizja 400 300\n" + Part + "screen\ntap 400 296\nwait 1\n" +
 			"touch Tractors/WT25/K1_KoloP/Kolizja 400 300\n" + Part + "touch Tractors/WT25/K1_Zwrotnica/Kolizja 400 300\n" + Part,
-			"|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, new Dictionary<string, string> { { "Tractor.dat", Accepted } });
+			"|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, "Tractor.dat", Accepted);
 
 		Assert.Contains("text \"Do you want to start the service?\"", output);
 		string diagnosed = output.Substring(output.IndexOf("text \"Done!\""));
@@ -59,11 +58,8 @@ public class ServiceTest
 
 		// Started again: the same service continues with the wheel and its knuckle off. The wheel
 		// cannot go back before the knuckle; OK on that question puts the knuckle back first.
-		Dictionary<string, string> files = new Dictionary<string, string>();
-		foreach (string file in Directory.GetFiles(save))
-			files[Path.GetFileName(file)] = File.ReadAllText(file);
 		output = StartTest.RunHost(ToMain + Start + Detached + "screen\ntap 297 193\nwait 1\n" + Part + "screen\ntap 279 336\nwait 1.5\n" +
-			Detached + "tap 400 193\nwait 1\n" + Part, null, "en_US.UTF-8", out save, files);
+			Detached + "tap 400 193\nwait 1\n" + Part, save, "en_US.UTF-8");
 
 		Assert.Contains("text \"Do you want to continue the service?\"", output);
 		string detached = output.Substring(output.IndexOf("image MainMenu 113 "));
@@ -84,7 +80,7 @@ public class ServiceTest
 			Diagnostics + "screen\ntap 541 296\nwait 1\n" +
 			"touch Tractors/WT25/P_Hak/Kolizja 400 300\n" + Diagnostics + "screen\ntap 259 296\nwait 1\ntap 400 336\nwait 1\n" +
 			Back + Back + "tap 259 296\nwait 1\nscreen\n",
-			"|Main^Cash:1234:2^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, new Dictionary<string, string> { { "Tractor.dat", Accepted } });
+			"|Main^Cash:1234:2^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, "Tractor.dat", Accepted);
 
 		Assert.Contains("text \"You do not have enough Coins!\\nDo you want to buy more Coins?\"", output);
 		Assert.Contains("text \"Partial diagnostics\\ncosts 1 Coins.\\n\\nDo you want to proceed?\"", output);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -12,8 +11,7 @@ public class StartTest
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\nscreen\ntap 400 400\nwait 1\nscreen\nquit\n";
 
 	/// <summary>
-	/// Runs the host on a fresh save folder holding the given Main.dat (and other save files) and
-	/// returns what it printed.
+	/// Runs the host on a fresh save folder holding the given Main.dat and returns what it printed.
 	/// </summary>
 	public static string RunHost(string script, string mainDat, string lang, out string save, params string[] files)
 	{
