@@ -25,20 +25,6 @@ public class StartTest
 	}
 
 	/// <summary>
-	/// The same, with the other save files by name.
-	/// </summary>
-	public static string RunHost(string script, string mainDat, string lang, out string save, Dictionary<string, string> files)
-	{
-		List<string> list = new List<string>();
-		foreach (KeyValuePair<string, string> file in files)
-		{
-			list.Add(file.Key);
-			list.Add(file.Value);
-		}
-		return RunHost(script, mainDat, lang, out save, list.ToArray());
-	}
-
-	/// <summary>
 	/// Runs the host on an existing save folder, as a restart does.
 	/// </summary>
 	public static string RunHost(string script, string save, string lang)
