@@ -4,8 +4,8 @@
  * player to do what its "tap ..." prompt asks; the game tells it with SetNext(key), and a step
  * goes on only on its own key. While a step waits, the menu and car buttons are held off, all but
  * those it leaves free. The main flow runs on the first start, and its end sets Player.mTutorial,
- * so the game is saved from then on. The first repair and vulcanization each get a short branch
- * once, which sets its own flag and returns to the main flow where it left it.
+ * so the game is saved from then on. The first repair, vulcanization and wrench each get a short
+ * branch once, which sets its own flag and returns to the main flow where it left it.
  */
 using UnityEngine;
 
@@ -21,6 +21,7 @@ public class GuiTutorial : GuiWindow
 	private Step[] mMain;
 	private Step[] mRepair;
 	private Step[] mVulcanization;
+	private Step[] mToolbox;
 
 	/// <summary>
 	/// The flow that runs and its step; while a branch runs, mReturn is the main flow's step to
@@ -94,6 +95,14 @@ public class GuiTutorial : GuiWindow
 			new Step(ETranslate.TutorialVulcanizationAir, ETranslate.none, "AirDone"),
 			new Step(ETranslate.TutorialVulcanizationBalancing, ETranslate.none, "Balanced")
 		};
+		// It ends as the screw comes off, before the detach that the main flow may wait for.
+		mToolbox = new Step[]
+		{
+			new Step(ETranslate.TutorialToolBoxInfo),
+			new Step(ETranslate.TutorialToolBoxKey, ETranslate.none, "Toolbox"),
+			new Step(ETranslate.TutorialToolBoxChoose, ETranslate.none, "ToolScrew"),
+			new Step(ETranslate.TutorialToolScrew, ETranslate.none, "Unscrewed")
+		};
 	}
 
 	/// <summary>
@@ -114,6 +123,11 @@ public class GuiTutorial : GuiWindow
 	public void StartVulcanization()
 	{
 		StartBranch(mVulcanization);
+	}
+
+	public void StartToolbox()
+	{
+		StartBranch(mToolbox);
 	}
 
 	/// <summary>
@@ -158,6 +172,8 @@ public class GuiTutorial : GuiWindow
 			Player.mTutorialRepair = true;
 		else if (mSteps == mVulcanization)
 			Player.mTutorialVulcanization = true;
+		else if (mSteps == mToolbox)
+			Player.mTutorialToolbox = true;
 		else
 		{
 			Player.mTutorial = true;

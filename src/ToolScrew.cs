@@ -47,6 +47,7 @@ public class ToolScrew : MonoBehaviour
 		Gui.mCar.mScrew.ShowSilent();
 		Gui.mCar.mDisableDiagnostic = true;
 		Gui.mCar.mDisableDetached = true;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("ToolScrew");
 	}
 
 	public void Hide()
@@ -81,6 +82,7 @@ public class ToolScrew : MonoBehaviour
 			mAngle += angle;
 			if (mAngle >= mAngleDone)
 			{
+				if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Unscrewed");
 				Hide();
 				Player.mTractor.DetachUnit(mUnit);
 				return;

@@ -39,6 +39,7 @@ public class Toolbox : MonoBehaviour
 		Camera.main.transform.rotation = mPivot.rotation;
 		Gui.mCar.mDisableDiagnostic = true;
 		Gui.mCar.mDisableDetached = true;
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Toolbox");
 	}
 
 	public void Hide()

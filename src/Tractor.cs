@@ -243,6 +243,8 @@ public class Tractor : MonoBehaviour
 		if (unit.mDetachByScrew)
 		{
 			Gui.mCar.mUnit.Set(unit);
+			if (!Player.mTutorialToolbox)
+				Gui.mTutorial.StartToolbox();
 			return;
 		}
 		DetachUnit(unit);
