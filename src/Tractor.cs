@@ -276,8 +276,27 @@ public class Tractor : MonoBehaviour
 		Sound.mAttach.Play();
 	}
 
+	/// <summary>
+	/// Repairs the selected detached part in the repair view; the machine takes no touch meanwhile.
+	/// </summary>
+	public void Repair()
+	{
+		mPlace = EPlace.Repairing;
+		enabled = false;
+		Gui.mCar.mUnit.SetHided();
+		Gui.mCar.mDisableDiagnostic = true;
+		Gui.mCar.mDisableDetached = true;
+		UnitRepair.Set(mSelectedUnit);
+	}
+
+	/// <summary>
+	/// The repaired part counts for the service, and its status is kept with the service's.
+	/// </summary>
 	public void SetRepaired(Unit unit)
 	{
+		unit.mService.mStatus = unit.mStatus;
+		mService.SetRepaired((int)unit.Group);
+		Player.SetRepaired(unit);
 	}
 
 	public void SetVulcanized(Unit unit)
@@ -296,6 +315,15 @@ public class Tractor : MonoBehaviour
 					Deselect();
 				else
 					ShowGroups();
+				break;
+			case EPlace.Repairing:
+				// A repair left early keeps what was done; the part stays selected.
+				UnitRepair.mRepair.Back();
+				mPlace = EPlace.Group;
+				enabled = true;
+				Gui.mCar.mDisableDiagnostic = false;
+				Gui.mCar.mDisableDetached = false;
+				Gui.mCar.mUnit.Set(mSelectedUnit);
 				break;
 		}
 	}
