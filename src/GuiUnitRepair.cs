@@ -29,7 +29,7 @@ public class GuiUnitRepair : GuiWindow
 
 		mButtonReposition = new GuiButton(Content.mTextureMainMenu, 31, 56);
 		mButtonReposition.SetPosition(mRect, -4, 0, EAlign.Center);
-		mButtonReposition.AddIcon(Content.mTextureMainMenu, 45, 0, -6, EAlign.Center);
+		mButtonReposition.AddIcon(Content.mTextureMainMenu, 50, 0, -6, EAlign.Center);
 		mButtonReposition.onClick += onClickReposition;
 
 		mButtonCoins = new GuiButton(Content.mTextureMainMenu, 31, 56);
