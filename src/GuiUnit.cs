@@ -15,6 +15,7 @@ public class GuiUnit : GuiWindow
 	public GuiButton mButtonDetach;
 	public GuiButton mButtonAttach;
 	public GuiButton mButtonKey;
+	public GuiButton mButtonRepair;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -26,6 +27,7 @@ public class GuiUnit : GuiWindow
 		mButtonDetach = AddButton(45, onClickDetach);
 		mButtonAttach = AddButton(51, onClickAttach);
 		mButtonKey = AddButton(50, onClickKey);
+		mButtonRepair = AddButton(49, onClickRepair);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -56,6 +58,8 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(unit.mDetachByScrew ? mButtonKey : mButtonDetach);
 		else if (unit.mStatusType == EUnitStatus.Unknown || unit.mStatusType == EUnitStatus.Green)
 			mButtons.Add(mButtonAttach);
+		else if (unit.mStatusType == EUnitStatus.Yellow && unit.mService.mData.mPart.mRepair == EPartRepair.Normal)
+			mButtons.Add(mButtonRepair);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -105,6 +109,11 @@ public class GuiUnit : GuiWindow
 	void onClickAttach(GuiButton button, object tag)
 	{
 		Player.mTractor.Attach();
+	}
+
+	void onClickRepair(GuiButton button, object tag)
+	{
+		Player.mTractor.Repair();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)
