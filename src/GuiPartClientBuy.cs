@@ -1,9 +1,131 @@
+/*
+ * Asked when a broken part is out of stock and the player's cash is short: the customer pays for
+ * the new part. OK orders it at no cost to the player, puts it in at once and marks the unit as
+ * bought by the client, so the summary does not pay it again.
+ */
 using UnityEngine;
 
-/// <summary>
-/// A part the client pays for when cash runs short; written with the replacement job.
-/// </summary>
 public class GuiPartClientBuy : GuiWindow
 {
+	private GuiPopup mPopup;
+	private GuiImage mPanel;
+	private GuiImage mIcon;
+	private GuiText mText;
+	private GuiButton mButtonOk;
+	private GuiButton mButtonCancel;
+	private float mScale = 1.0f;
 
+	public Unit mUnit;
+
+	public GuiPartClientBuy()
+	{
+		SetPosition(360, 320, EAlign.Center);
+
+		mPopup = new GuiPopup(EPopup.Full, Content.mTextureMainMenu, new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, mRect.width, mRect.height);
+
+		mPanel = new GuiImage(Content.mTextureMainMenu, 113);
+		mPanel.SetPosition(mRect, 0, 20, EAlign.Up);
+		mPanel.SetColor(Content.mColorUnitRed);
+
+		mIcon = new GuiImage();
+
+		mText = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 0, 0, (int)mRect.width - 32, 60, Content.mColorText, Localization.Get(ETranslate.PartClientBuy));
+		mText.SetPosition(16, mPanel.GetDown() + 8);
+
+		mButtonOk = new GuiButton(Content.mTextureMainMenu, 31, 56);
+		mButtonOk.SetPosition(mRect, 20, -24, EAlign.LeftDown);
+		mButtonOk.AddIcon(Content.mTextureMainMenu, 41, 0, -6, EAlign.Center);
+		mButtonOk.onClick += onClickOk;
+
+		mButtonCancel = new GuiButton(Content.mTextureMainMenu, 31, 56);
+		mButtonCancel.SetPosition(mRect, -20, -24, EAlign.RightDown);
+		mButtonCancel.AddIcon(Content.mTextureMainMenu, 101, 0, -6, EAlign.Center);
+		mButtonCancel.onClick += onClickCancel;
+	}
+
+	public void Set(Unit unit)
+	{
+		mUnit = unit;
+		mIcon.SetData(Content.mTextureParts, unit.mService.mData.mPart.mIcon, 0, 0);
+		mIcon.SetPosition(mPanel, 0, 0, EAlign.Center);
+	}
+
+	public override void Render()
+	{
+		if (Gui.mInput == this) Input(GuiInput.mPosition);
+
+		Matrix4x4 matrix = GUI.matrix;
+
+		switch (mWindowState)
+		{
+			case EWindowState.Show: Showing(); break;
+			case EWindowState.Hide: Hiding(); break;
+		}
+
+		GUI.BeginGroup(mRect);
+		mPopup.Render();
+		mPanel.Render();
+		mIcon.Render();
+		mText.Render();
+		mButtonOk.Render();
+		mButtonCancel.Render();
+		GUI.EndGroup();
+
+		GUI.matrix = matrix;
+	}
+
+	public override void Input(Vector2 input)
+	{
+		if (mWindowState != EWindowState.Normal) return;
+
+		input.x -= mRect.x;
+		input.y -= mRect.y;
+
+		mButtonOk.Input(input);
+		mButtonCancel.Input(input);
+	}
+
+	void onClickOk(GuiButton button, object tag)
+	{
+		Gui.HidePopup(this);
+
+		// a free order that the client's part is taken from at once
+		Part part = mUnit.mService.mData.mPart;
+		part.Buy(1, 0, false);
+		part.TakesClient();
+		mUnit.mBoughtByClient = 1;
+		Player.mTractor.SetReplaced(mUnit);
+	}
+
+	void onClickCancel(GuiButton button, object tag)
+	{
+		Gui.HidePopup(this);
+	}
+
+	public void Showing()
+	{
+		mScale += Gui.mDeltaTime * 5;
+		if (mScale >= 1) { SetShowed(); mScale = 1; }
+		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
+	}
+
+	public void Hiding()
+	{
+		mScale -= Gui.mDeltaTime * 5;
+		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
+		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
+	}
+
+	public override void Show()
+	{
+		base.Show();
+		mScale = 0.01f;
+		Sound.mPopup.Play();
+	}
+
+	public override void Hide()
+	{
+		base.Hide();
+		mScale = 1;
+	}
 }

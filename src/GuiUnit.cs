@@ -14,6 +14,7 @@ public class GuiUnit : GuiWindow
 
 	public GuiButton mButtonDetach;
 	public GuiButton mButtonAttach;
+	public GuiButton mButtonReplace;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -24,6 +25,7 @@ public class GuiUnit : GuiWindow
 
 		mButtonDetach = AddButton(45, onClickDetach);
 		mButtonAttach = AddButton(51, onClickAttach);
+		mButtonReplace = AddButton(50, onClickReplace);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -54,6 +56,8 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(mButtonDetach);
 		else if (unit.mStatusType == EUnitStatus.Unknown || unit.mStatusType == EUnitStatus.Green)
 			mButtons.Add(mButtonAttach);
+		if (!unit.mAttached && unit.mStatusType == EUnitStatus.Red)
+			mButtons.Add(mButtonReplace);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -98,6 +102,11 @@ public class GuiUnit : GuiWindow
 	void onClickAttach(GuiButton button, object tag)
 	{
 		Player.mTractor.Attach();
+	}
+
+	void onClickReplace(GuiButton button, object tag)
+	{
+		Player.mTractor.Replace();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)

@@ -17,6 +17,10 @@ public class Tractor : MonoBehaviour
 
 	public Service mService;
 	public bool mContinuation;
+	/// <summary>
+	/// What the parts put in from the player's stock are worth; the customer pays it.
+	/// </summary>
+	public int mPartsCash;
 	public List<Unit> mUnits = new List<Unit>();
 
 	/// <summary>
@@ -268,12 +272,66 @@ public class Tractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The end of an attach.
+	/// A new part for the selected broken one: from stock, else bought in the warehouse, or paid
+	/// by the customer when the cash is short and none is on its way.
+	/// </summary>
+	public void Replace()
+	{
+		Unit unit = mSelectedUnit;
+		Part part = unit.mService.mData.mPart;
+		if (part.mCount > 0)
+		{
+			part.Take();
+			mPartsCash += part.mPrice;
+			SetReplaced(unit);
+		}
+		else if (Player.mCash >= part.mPrice || part.mDeliveryCount > 0)
+		{
+			Gui.mPartBuy.Show(part);
+		}
+		else
+		{
+			Gui.mPartClientBuy.Set(unit);
+			Gui.ShowPopup(Gui.mPartClientBuy);
+		}
+	}
+
+	/// <summary>
+	/// The unit is new and good, also in the service's own record that Tractor.dat keeps.
+	/// </summary>
+	public void SetReplaced(Unit unit)
+	{
+		unit.SetStatus(100);
+		unit.mStatusBaseType = EUnitStatus.Green;
+		unit.mService.mStatus = 100;
+		mService.SetReplaced((int)unit.Group);
+		Player.SetReplaced(unit);
+		Select(unit);
+	}
+
+	/// <summary>
+	/// The end of an attach. With nothing broken or worn left and every part on, the service is
+	/// finished and its summary shows.
 	/// </summary>
 	public void AttachedUnit(Unit unit)
 	{
 		mUnitsDetached--;
 		Sound.mAttach.Play();
+		if (mUnitsDetached == 0 && mService.mUnitsRedCount == 0 && mService.mUnitsYellowCount == 0)
+		{
+			mService.mFinished = true;
+			Gui.mServiceComplete.Set(mService, mPartsCash);
+			Gui.ShowPopup(Gui.mServiceComplete);
+		}
+	}
+
+	/// <summary>
+	/// The summary's OK: the machine leaves, then the service is paid.
+	/// </summary>
+	public void ServiceComplete()
+	{
+		ServiceEnd();
+		Player.SetService(mService);
 	}
 
 	public void SetRepaired(Unit unit)
@@ -376,13 +434,14 @@ public class Tractor : MonoBehaviour
 	public static void Save()
 	{
 		Data.Prepare();
-		if (Player.mTractor != null)
+		if (Player.mTractor != null && !Player.mTractor.mService.mFinished)
 		{
 			Player.mTractor.mService.SaveData();
 			foreach (Unit unit in Player.mTractor.mUnits)
 				unit.SaveData();
 			Data.AddGroup("Tractor");
 			Data.AddData("Continuation", Player.mTractor.mContinuation);
+			Data.AddData("Parts", Player.mTractor.mPartsCash);
 		}
 		Data.Save("Tractor.dat");
 	}
@@ -408,6 +467,9 @@ public class Tractor : MonoBehaviour
 					break;
 				case "Tractor":
 					tractor.mContinuation = group.mItems[0].GetBool(0);
+					foreach (DataItem item in group.mItems)
+						if (item.GetName() == "Parts")
+							tractor.mPartsCash = item.GetInt(0);
 					break;
 			}
 		}
