@@ -14,8 +14,7 @@ public class GuiPartClientBuy : GuiWindow
 	private GuiButton mButtonOk;
 	private GuiButton mButtonCancel;
 	private float mScale = 1.0f;
-
-	public Unit mUnit;
+	private Unit mUnit;
 
 	public GuiPartClientBuy()
 	{
