@@ -16,6 +16,7 @@ public class GuiUnit : GuiWindow
 	public GuiButton mButtonAttach;
 	public GuiButton mButtonKey;
 	public GuiButton mButtonRepair;
+	public GuiButton mButtonReplace;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -28,6 +29,7 @@ public class GuiUnit : GuiWindow
 		mButtonAttach = AddButton(51, onClickAttach);
 		mButtonKey = AddButton(50, onClickKey);
 		mButtonRepair = AddButton(49, onClickRepair);
+		mButtonReplace = AddButton(50, onClickReplace);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -60,6 +62,8 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(mButtonAttach);
 		else if (unit.mStatusType == EUnitStatus.Yellow && unit.mService.mData.mPart.mRepair == EPartRepair.Normal)
 			mButtons.Add(mButtonRepair);
+		if (!unit.mAttached && unit.mStatusType == EUnitStatus.Red)
+			mButtons.Add(mButtonReplace);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -114,6 +118,11 @@ public class GuiUnit : GuiWindow
 	void onClickRepair(GuiButton button, object tag)
 	{
 		Player.mTractor.Repair();
+	}
+
+	void onClickReplace(GuiButton button, object tag)
+	{
+		Player.mTractor.Replace();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)
