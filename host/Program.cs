@@ -230,12 +230,15 @@ public static class Program
 		Add("Loading", null, Vector3.zero).AddComponent(typeof(Loading));
 		Add("Light1", null, new Vector3(0, 4, 0));
 
+		// The camera takes PivotUp's pose looking at the rim on the changer, then moves to PivotSide
+		// with the same rotation, where the balancer's wheel stands as far in front of it.
 		GameObject vulcanization = Add("Vulcanization", null, new Vector3(3, 0, 0));
-		Add("PivotUp", vulcanization.transform, new Vector3(3, 2, -1));
-		Add("PivotSide", vulcanization.transform, new Vector3(2, 1, -1));
+		GameObject pivotUp = Add("PivotUp", vulcanization.transform, new Vector3(3, 2, -1));
+		Add("PivotSide", vulcanization.transform, new Vector3(4, 2, -1));
 		GameObject wheelUp = Add("WheelUp", vulcanization.transform, new Vector3(3, 1, 0));
+		pivotUp.transform.LookAt(wheelUp.transform.position);
 		AddUnit("Tire", wheelUp.transform);
-		AddUnit("WheelSide", vulcanization.transform);
+		AddUnit("WheelSide", vulcanization.transform).transform.position = new Vector3(4, 1, 0);
 		vulcanization.AddComponent(typeof(Vulcanization));
 
 		GameObject toolbox = Add("Toolbox", null, new Vector3(-3, 0, 0));
