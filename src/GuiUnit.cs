@@ -14,6 +14,7 @@ public class GuiUnit : GuiWindow
 
 	public GuiButton mButtonDetach;
 	public GuiButton mButtonAttach;
+	public GuiButton mButtonVulcanize;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -24,6 +25,7 @@ public class GuiUnit : GuiWindow
 
 		mButtonDetach = AddButton(45, onClickDetach);
 		mButtonAttach = AddButton(51, onClickAttach);
+		mButtonVulcanize = AddButton(131, onClickVulcanize);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -54,6 +56,9 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(mButtonDetach);
 		else if (unit.mStatusType == EUnitStatus.Unknown || unit.mStatusType == EUnitStatus.Green)
 			mButtons.Add(mButtonAttach);
+		// A wheel found worn is vulcanized off the machine.
+		if (!unit.mAttached && (unit.mStatusType == EUnitStatus.Red || unit.mStatusType == EUnitStatus.Yellow) && unit.mService.mData.mPart.mRepair == EPartRepair.Vulcanization)
+			mButtons.Add(mButtonVulcanize);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -98,6 +103,11 @@ public class GuiUnit : GuiWindow
 	void onClickAttach(GuiButton button, object tag)
 	{
 		Player.mTractor.Attach();
+	}
+
+	void onClickVulcanize(GuiButton button, object tag)
+	{
+		Player.mTractor.Vulcanize();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)

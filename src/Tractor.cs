@@ -280,8 +280,36 @@ public class Tractor : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Takes the selected detached wheel to the vulcanization machine, which takes the touch until
+	/// it is done or Back is tapped. The wheel stays selected to come back to.
+	/// </summary>
+	public void Vulcanize()
+	{
+		mPlace = EPlace.Vulcanization;
+		enabled = false;
+		Gui.mCar.mUnit.Set(null);
+		Player.mVulcanization.Show(mSelectedUnit);
+	}
+
+	/// <summary>
+	/// A vulcanized wheel counts as replaced when it was red and as repaired when it was yellow.
+	/// Its service status follows, so a reload keeps the counts.
+	/// </summary>
 	public void SetVulcanized(Unit unit)
 	{
+		Player.SetVulcanized();
+		if (unit.mStatusBaseType == EUnitStatus.Red)
+		{
+			mService.SetReplaced((int)unit.Group);
+			Player.SetReplaced(unit);
+		}
+		else
+		{
+			mService.SetRepaired((int)unit.Group);
+			Player.SetRepaired(unit);
+		}
+		unit.mService.mStatus = unit.mStatus;
 	}
 
 	/// <summary>
@@ -291,6 +319,13 @@ public class Tractor : MonoBehaviour
 	{
 		switch (mPlace)
 		{
+			case EPlace.Vulcanization:
+				// After a vulcanization the machine hides itself once more; a second Hide is harmless.
+				Player.mVulcanization.Hide();
+				mPlace = EPlace.Group;
+				enabled = true;
+				Select(mSelectedUnit);
+				break;
 			case EPlace.Group:
 				if (mSelectedUnit != null)
 					Deselect();
