@@ -17,6 +17,7 @@ public class GuiUnit : GuiWindow
 	public GuiButton mButtonKey;
 	public GuiButton mButtonRepair;
 	public GuiButton mButtonReplace;
+	public GuiButton mButtonVulcanize;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -30,6 +31,7 @@ public class GuiUnit : GuiWindow
 		mButtonKey = AddButton(50, onClickKey);
 		mButtonRepair = AddButton(49, onClickRepair);
 		mButtonReplace = AddButton(50, onClickReplace);
+		mButtonVulcanize = AddButton(131, onClickVulcanize);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -64,6 +66,9 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(mButtonRepair);
 		if (!unit.mAttached && unit.mStatusType == EUnitStatus.Red)
 			mButtons.Add(mButtonReplace);
+		// A wheel found worn is vulcanized off the machine.
+		if (!unit.mAttached && (unit.mStatusType == EUnitStatus.Red || unit.mStatusType == EUnitStatus.Yellow) && unit.mService.mData.mPart.mRepair == EPartRepair.Vulcanization)
+			mButtons.Add(mButtonVulcanize);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -123,6 +128,11 @@ public class GuiUnit : GuiWindow
 	void onClickReplace(GuiButton button, object tag)
 	{
 		Player.mTractor.Replace();
+	}
+
+	void onClickVulcanize(GuiButton button, object tag)
+	{
+		Player.mTractor.Vulcanize();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)
