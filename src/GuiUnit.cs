@@ -15,6 +15,9 @@ public class GuiUnit : GuiWindow
 	public GuiButton mButtonDetach;
 	public GuiButton mButtonAttach;
 	public GuiButton mButtonKey;
+	public GuiButton mButtonRepair;
+	public GuiButton mButtonReplace;
+	public GuiButton mButtonVulcanize;
 	public GuiAttachedFirst mAttachedFirst;
 
 	public GuiUnit()
@@ -26,6 +29,9 @@ public class GuiUnit : GuiWindow
 		mButtonDetach = AddButton(45, onClickDetach);
 		mButtonAttach = AddButton(51, onClickAttach);
 		mButtonKey = AddButton(50, onClickKey);
+		mButtonRepair = AddButton(49, onClickRepair);
+		mButtonReplace = AddButton(50, onClickReplace);
+		mButtonVulcanize = AddButton(131, onClickVulcanize);
 
 		mAttachedFirst = new GuiAttachedFirst();
 		mAttachedFirst.mButtonOk.onClick += onClickAttachedFirstOk;
@@ -56,6 +62,13 @@ public class GuiUnit : GuiWindow
 			mButtons.Add(unit.mDetachByScrew ? mButtonKey : mButtonDetach);
 		else if (unit.mStatusType == EUnitStatus.Unknown || unit.mStatusType == EUnitStatus.Green)
 			mButtons.Add(mButtonAttach);
+		else if (unit.mStatusType == EUnitStatus.Yellow && unit.mService.mData.mPart.mRepair == EPartRepair.Normal)
+			mButtons.Add(mButtonRepair);
+		if (!unit.mAttached && unit.mStatusType == EUnitStatus.Red)
+			mButtons.Add(mButtonReplace);
+		// A wheel found worn is vulcanized off the machine.
+		if (!unit.mAttached && (unit.mStatusType == EUnitStatus.Red || unit.mStatusType == EUnitStatus.Yellow) && unit.mService.mData.mPart.mRepair == EPartRepair.Vulcanization)
+			mButtons.Add(mButtonVulcanize);
 
 		for (int i = 0; i < mButtons.Count; i++)
 			mButtons[i].SetPosition(mRect, 4, 24 + i * (mButtons[i].GetHeight() + 6), EAlign.Up);
@@ -105,6 +118,21 @@ public class GuiUnit : GuiWindow
 	void onClickAttach(GuiButton button, object tag)
 	{
 		Player.mTractor.Attach();
+	}
+
+	void onClickRepair(GuiButton button, object tag)
+	{
+		Player.mTractor.Repair();
+	}
+
+	void onClickReplace(GuiButton button, object tag)
+	{
+		Player.mTractor.Replace();
+	}
+
+	void onClickVulcanize(GuiButton button, object tag)
+	{
+		Player.mTractor.Vulcanize();
 	}
 
 	void onClickAttachedFirstOk(GuiButton button, object tag)

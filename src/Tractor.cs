@@ -17,6 +17,10 @@ public class Tractor : MonoBehaviour
 
 	public Service mService;
 	public bool mContinuation;
+	/// <summary>
+	/// What the parts put in from the player's stock are worth; the customer pays it.
+	/// </summary>
+	public int mPartsCash;
 	public List<Unit> mUnits = new List<Unit>();
 
 	/// <summary>
@@ -277,20 +281,121 @@ public class Tractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The end of an attach.
+	/// A new part for the selected broken one: from stock, else bought in the warehouse, or paid
+	/// by the customer when the cash is short and none is on its way.
+	/// </summary>
+	public void Replace()
+	{
+		Unit unit = mSelectedUnit;
+		Part part = unit.mService.mData.mPart;
+		if (part.mCount > 0)
+		{
+			part.Take();
+			mPartsCash += part.mPrice;
+			SetReplaced(unit);
+		}
+		else if (Player.mCash >= part.mPrice || part.mDeliveryCount > 0)
+		{
+			Gui.mPartBuy.Show(part);
+		}
+		else
+		{
+			Gui.mPartClientBuy.Set(unit);
+			Gui.ShowPopup(Gui.mPartClientBuy);
+		}
+	}
+
+	/// <summary>
+	/// The unit is new and good, also in the service's own record that Tractor.dat keeps.
+	/// </summary>
+	public void SetReplaced(Unit unit)
+	{
+		unit.SetStatus(100);
+		unit.mStatusBaseType = EUnitStatus.Green;
+		unit.mService.mStatus = 100;
+		mService.SetReplaced((int)unit.Group);
+		Player.SetReplaced(unit);
+		Select(unit);
+	}
+
+	/// <summary>
+	/// The end of an attach. With nothing broken or worn left and every part on, the service is
+	/// finished and its summary shows.
 	/// </summary>
 	public void AttachedUnit(Unit unit)
 	{
 		mUnitsDetached--;
 		Sound.mAttach.Play();
+		if (mUnitsDetached == 0 && mService.mUnitsRedCount == 0 && mService.mUnitsYellowCount == 0)
+		{
+			mService.mFinished = true;
+			Gui.mServiceComplete.Set(mService, mPartsCash);
+			Gui.ShowPopup(Gui.mServiceComplete);
+		}
 	}
 
+	/// <summary>
+	/// The summary's OK: the machine leaves, then the service is paid.
+	/// </summary>
+	public void ServiceComplete()
+	{
+		ServiceEnd();
+		Player.SetService(mService);
+	}
+
+	/// <summary>
+	/// Repairs the selected detached part in the repair view; the machine takes no touch meanwhile.
+	/// </summary>
+	public void Repair()
+	{
+		mPlace = EPlace.Repairing;
+		enabled = false;
+		Gui.mCar.mUnit.SetHided();
+		Gui.mCar.mDisableDiagnostic = true;
+		Gui.mCar.mDisableDetached = true;
+		UnitRepair.Set(mSelectedUnit);
+	}
+
+	/// <summary>
+	/// The repaired part counts for the service, and its status is kept with the service's.
+	/// </summary>
 	public void SetRepaired(Unit unit)
 	{
+		unit.mService.mStatus = unit.mStatus;
+		mService.SetRepaired((int)unit.Group);
+		Player.SetRepaired(unit);
 	}
 
+	/// <summary>
+	/// Takes the selected detached wheel to the vulcanization machine, which takes the touch until
+	/// it is done or Back is tapped. The wheel stays selected to come back to.
+	/// </summary>
+	public void Vulcanize()
+	{
+		mPlace = EPlace.Vulcanization;
+		enabled = false;
+		Gui.mCar.mUnit.Set(null);
+		Player.mVulcanization.Show(mSelectedUnit);
+	}
+
+	/// <summary>
+	/// A vulcanized wheel counts as replaced when it was red and as repaired when it was yellow.
+	/// Its service status follows, so a reload keeps the counts.
+	/// </summary>
 	public void SetVulcanized(Unit unit)
 	{
+		Player.SetVulcanized();
+		if (unit.mStatusBaseType == EUnitStatus.Red)
+		{
+			mService.SetReplaced((int)unit.Group);
+			Player.SetReplaced(unit);
+		}
+		else
+		{
+			mService.SetRepaired((int)unit.Group);
+			Player.SetRepaired(unit);
+		}
+		unit.mService.mStatus = unit.mStatus;
 	}
 
 	/// <summary>
@@ -300,6 +405,13 @@ public class Tractor : MonoBehaviour
 	{
 		switch (mPlace)
 		{
+			case EPlace.Vulcanization:
+				// After a vulcanization the machine hides itself once more; a second Hide is harmless.
+				Player.mVulcanization.Hide();
+				mPlace = EPlace.Group;
+				enabled = true;
+				Select(mSelectedUnit);
+				break;
 			case EPlace.Group:
 				if (mSelectedUnit != null)
 					Deselect();
@@ -311,6 +423,15 @@ public class Tractor : MonoBehaviour
 				break;
 			case EPlace.ToolScrew:
 				Player.mToolScrew.Hide();
+				break;
+			case EPlace.Repairing:
+				// A repair left early keeps what was done; the part stays selected.
+				UnitRepair.mRepair.Back();
+				mPlace = EPlace.Group;
+				enabled = true;
+				Gui.mCar.mDisableDiagnostic = false;
+				Gui.mCar.mDisableDetached = false;
+				Gui.mCar.mUnit.Set(mSelectedUnit);
 				break;
 		}
 	}
@@ -392,13 +513,14 @@ public class Tractor : MonoBehaviour
 	public static void Save()
 	{
 		Data.Prepare();
-		if (Player.mTractor != null)
+		if (Player.mTractor != null && !Player.mTractor.mService.mFinished)
 		{
 			Player.mTractor.mService.SaveData();
 			foreach (Unit unit in Player.mTractor.mUnits)
 				unit.SaveData();
 			Data.AddGroup("Tractor");
 			Data.AddData("Continuation", Player.mTractor.mContinuation);
+			Data.AddData("Parts", Player.mTractor.mPartsCash);
 		}
 		Data.Save("Tractor.dat");
 	}
@@ -424,6 +546,9 @@ public class Tractor : MonoBehaviour
 					break;
 				case "Tractor":
 					tractor.mContinuation = group.mItems[0].GetBool(0);
+					foreach (DataItem item in group.mItems)
+						if (item.GetName() == "Parts")
+							tractor.mPartsCash = item.GetInt(0);
 					break;
 			}
 		}
