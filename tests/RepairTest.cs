@@ -20,7 +20,7 @@ public class RepairTest
 	static string Run(string script, int tractor, string code, out string save)
 	{
 		string tractorDat = "|Service^Tractor:" + tractor + "^Color:200:30:30^Data:A1^Client:0^Level:1^Player:5^Workshop:1^Fast:0^Cash:300^Time:600^Available:600^New:0^Unit:" + code + ":50|Unit^C:" + code + "^S:50^A:0^B:0^D:1:0:1^T:1|Tractor^Continuation:1\n";
-		return StartTest.RunHost(script + "quit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, "Tractor.dat", tractorDat);
+		return StartTest.RunHost(script + "quit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4^Tutorial:1:1:1", "en_US.UTF-8", out save, "Tractor.dat", tractorDat);
 	}
 
 	static string Taps(int count)
