@@ -331,6 +331,7 @@ public class Tractor : MonoBehaviour
 			mService.mFinished = true;
 			Gui.mServiceComplete.Set(mService, mPartsCash);
 			Gui.ShowPopup(Gui.mServiceComplete);
+			if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("ServiceComplete");
 		}
 	}
 
