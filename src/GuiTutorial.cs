@@ -1,5 +1,5 @@
 /*
- * The tutorial: a panel at the foot of the screen, at the top over a pop-up, with a step's text.
+ * The tutorial: a panel at the foot of the screen (at the top over a pop-up) with a step's text.
  * A step is read to the end and closed with OK, holding the input meanwhile, or it waits for the
  * player to do what its "tap ..." prompt asks; the game tells it with SetNext(key), and a step
  * goes on only on its own key. While a step waits, the menu and car buttons are held off, all but
@@ -223,8 +223,8 @@ public class GuiTutorial : GuiWindow
 		if (!mActive)
 			return;
 
-		// Over a pop-up it moves to the top, off the pop-up's buttons.
-		mRect.y = Gui.mPopups.Count > 0 ? 0 : Gui.mHeight - mRect.height;
+		// Over a pop-up or the air gauge it moves to the top, off their buttons.
+		mRect.y = (Gui.mPopups.Count > 0 || Gui.mCar.mVulcanizationAir.mWindowState != EWindowState.Disabled) ? 0 : Gui.mHeight - mRect.height;
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
