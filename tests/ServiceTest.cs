@@ -76,11 +76,12 @@ public class ServiceTest
 	public void ShortOfCoinsOnlyTheGroupIsDiagnosedThenResignationLosesTheService()
 	{
 		string save;
-		string output = StartTest.RunHost(ToMain + Start +
+		// The first order on offer, a WT25, accepted from the orders screen.
+		string output = StartTest.RunHost(ToMain + "wait 3\ntap 500 90\nwait 1\ntap 240 220\nwait 1\ntap 159 356\nwait 1\n" + Start +
 			Diagnostics + "screen\ntap 541 296\nwait 1\n" +
 			"touch Tractors/WT25/P_Hak/Kolizja 400 300\n" + Diagnostics + "screen\ntap 259 296\nwait 1\ntap 400 336\nwait 1\n" +
 			Back + Back + "tap 259 296\nwait 1\nscreen\n",
-			"|Main^Cash:1234:2^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save, "Tractor.dat", Accepted);
+			"|Main^Cash:1234:2^Player:3:40^Workshop:2:4", "en_US.UTF-8", out save);
 
 		Assert.Contains("text \"You do not have enough Coins!\\nDo you want to buy more Coins?\"", output);
 		Assert.Contains("text \"Partial diagnostics\\ncosts 1 Coins.\\n\\nDo you want to proceed?\"", output);
