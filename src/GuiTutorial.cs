@@ -1,11 +1,12 @@
 /*
- * The tutorial: a panel at the foot of the screen (at the top over a pop-up) with a step's text.
- * A step is read to the end and closed with OK, holding the input meanwhile, or it waits for the
- * player to do what its "tap ..." prompt asks; the game tells it with SetNext(key), and a step
- * goes on only on its own key. While a step waits, the menu and car buttons are held off, all but
- * those it leaves free. The main flow runs on the first start, and its end sets Player.mTutorial,
- * so the game is saved from then on. The first repair, vulcanization and wrench each get a short
- * branch once, which sets its own flag and returns to the main flow where it left it.
+ * The tutorial: a panel at the foot of the screen, at the top over a pop-up or the air gauge,
+ * with a step's text. A step is read to the end and closed with OK, holding the input meanwhile,
+ * or it waits for the player to do what its "tap ..." prompt asks; the game tells it with
+ * SetNext(key), and a step goes on only on its own key. While a step waits, the menu and car
+ * buttons are held off, all but those it leaves free. The main flow runs on the first start, and
+ * its end sets Player.mTutorial, so the game is saved from then on. The first repair,
+ * vulcanization and wrench each get a short branch once, which sets its own flag and returns to
+ * the main flow where it left it.
  */
 using UnityEngine;
 
@@ -219,12 +220,12 @@ public class GuiTutorial : GuiWindow
 	{
 		if (!mActive)
 			return;
+		// Over a pop-up or the air gauge it moves to the top, off their buttons.
+		mRect.y = (Gui.mPopups.Count > 0 || Gui.mCar.mVulcanizationAir.mWindowState != EWindowState.Disabled) ? 0 : Gui.mHeight - mRect.height;
+
 		if (Gui.mInput == this) Input(GuiInput.mPosition);
 		if (!mActive)
 			return;
-
-		// Over a pop-up or the air gauge it moves to the top, off their buttons.
-		mRect.y = (Gui.mPopups.Count > 0 || Gui.mCar.mVulcanizationAir.mWindowState != EWindowState.Disabled) ? 0 : Gui.mHeight - mRect.height;
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
