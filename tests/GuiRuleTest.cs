@@ -5,7 +5,7 @@ using Xunit;
 /// The button rule the menus rest on: one click per press that lands on it, only while active
 /// and taking input.
 /// </summary>
-[Collection("GuiInput")]
+[Collection("InProcess")]
 public class GuiRuleTest
 {
 	static void Frame(GuiButton button, float x, float y, bool held)

@@ -7,7 +7,7 @@ using Xunit;
 /// Options and statistics: settings kept over a restart, the statistics screen with an achievement
 /// notice, the advertisement page with the billing unpaid, and the slider's range.
 /// </summary>
-[Collection("GuiInput")]
+[Collection("InProcess")]
 public class OptionsTest
 {
 	const string Main = "|Main^Cash:1234:56^Player:3:40^Workshop:2:4";

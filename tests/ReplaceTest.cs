@@ -5,6 +5,7 @@ using Xunit;
 /// A broken part replaced from stock or, with no stock and short cash, paid by the customer; the
 /// finished service's summary, its pay and level-ups; the summary's bonuses.
 /// </summary>
+[Collection("InProcess")]
 public class ReplaceTest
 {
 	// Start the service, full diagnostics, into the wheels, detach the front wheel, select it in the

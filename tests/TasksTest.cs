@@ -8,6 +8,7 @@ using Xunit;
 /// Tasks: the tasks screen, a task reached in play and paid on OK, the tasks kept over a restart,
 /// and the rules by which the hooks count.
 /// </summary>
+[Collection("InProcess")]
 public class TasksTest
 {
 	const string ToMain = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\n";

@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// The vulcanization of a wheel, by hand and for coins, and the rule of its air gauge.
 /// </summary>
-[Collection("GuiInput")]
+[Collection("InProcess")]
 public class VulcanizationTest
 {
 	// To the main screen, on with the service, the detached parts, the wheel, and to the machine.

@@ -5,6 +5,7 @@ using Xunit;
 /// <summary>
 /// A detach that needs a wrench: the tool cabinet, the wrench that fits, the screw.
 /// </summary>
+[Collection("InProcess")]
 public class WrenchTest
 {
 	const string ToHook = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\nwait 1\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 1\ntap 259 296\nwait 1\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 0.5\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 0.5\n";
