@@ -1,11 +1,11 @@
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
 /// Repairing a detached yellow part: rubbing or tapping it until green and confirming; a repair
-/// left early, then finished for coins. The seed decides the repair type: the first repair of
-/// the combine is rubbed, the tractor's second is tapped.
+/// left early, then finished for coins.
 /// </summary>
 public class RepairTest
 {
@@ -21,6 +21,22 @@ public class RepairTest
 	{
 		string tractorDat = "|Service^Tractor:" + tractor + "^Color:200:30:30^Data:A1^Client:0^Level:1^Player:5^Workshop:1^Fast:0^Cash:300^Time:600^Available:600^New:0^Unit:" + code + ":50|Unit^C:" + code + "^S:50^A:0^B:0^D:1:0:1^T:1|Tractor^Continuation:1\n";
 		return StartTest.RunHost(script + "quit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4^Tutorial:1:1:1", "en_US.UTF-8", out save, "Tractor.dat", tractorDat);
+	}
+
+	/// <summary>
+	/// Each start of a repair draws its type at random: the repairs started and left again before
+	/// the part first shows the pattern of the given frame (127 tapping, 128 rubbing).
+	/// </summary>
+	static string Until(string machine, int tractor, string code, int frame)
+	{
+		string save, again = "tap 53 174\nwait 1\ntap 756 174\nwait 1\n";
+		string probe = string.Format(ToRepair, machine);
+		for (int i = 0; i < 8; i++) probe += "tap 53 174\nwait 1\nscreen\ntap 756 174\nwait 1\n";
+		// The car's panels draw twice a frame, so each repair shows its pattern twice.
+		MatchCollection patterns = Regex.Matches(Run(probe, tractor, code, out save), "image MainMenu (127|128) ");
+		int n = 0;
+		while (patterns[2 * n].Groups[1].Value != frame.ToString()) n++;
+		return string.Format(ToRepair, machine) + new StringBuilder().Insert(0, again, n);
 	}
 
 	static string Taps(int count)
@@ -50,7 +66,7 @@ public class RepairTest
 	{
 		string save;
 		string part = "touch RepairUnits/Chassis/P_BLacznikA/Kolizja 300 200 500 250 ";
-		string output = Run(string.Format(ToRepair, "BisonDynamic/P_BKoloSprzeglowe") + Repair +
+		string output = Run(Until("BisonDynamic/P_BKoloSprzeglowe", 1, "C26", 128) + Repair +
 			Reposition + part + "1\nscreen\n" + Reposition + part + "4\nwait 1\nscreen\n" + Ok, 1, "C26", out save);
 
 		string repair = output.Substring(output.IndexOf("image MainMenu 88 "));
@@ -71,7 +87,7 @@ public class RepairTest
 	public void TappedUntilGreenAndConfirmed()
 	{
 		string save;
-		string output = Run(string.Format(ToRepair, "WT25/S_Alternator") + Repair + Back + Repair + Taps(16) + "screen\n" + Taps(1) + "wait 1\nscreen\n" + Ok, 0, "C6", out save);
+		string output = Run(Until("WT25/S_Alternator", 0, "C6", 127) + Repair + Taps(16) + "screen\n" + Taps(1) + "wait 1\nscreen\n" + Ok, 0, "C6", out save);
 
 		Assert.Contains("image MainMenu 127 ", output);
 		Assert.Contains("text \"66%\"", output);
@@ -85,7 +101,7 @@ public class RepairTest
 	public void LeftEarlyTheRepairStaysUnfinishedThenCoinsFinishIt()
 	{
 		string save;
-		string output = Run(string.Format(ToRepair, "WT25/S_Alternator") + Repair + Back + Repair + Taps(3) + Back + Repair +
+		string output = Run(Until("WT25/S_Alternator", 0, "C6", 127) + Repair + Taps(3) + Back + Repair +
 			"tap 45 346\nwait 1\nscreen\n" + "tap 259 296\nwait 1\nscreen\n", 0, "C6", out save);
 
 		// Left at 53: the part is still to repair, and the work done stays.

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using Xunit;
 
 /// <summary>
@@ -39,13 +40,17 @@ public class StartTest
 		info.Environment.Remove("LC_MESSAGES");
 		using (Process host = Process.Start(info))
 		{
-			host.ErrorDataReceived += (sender, e) => { };
+			// A script exception is logged to standard error, and play goes on as in Unity.
+			StringBuilder errors = new StringBuilder();
+			host.ErrorDataReceived += (sender, e) => { lock (errors) errors.AppendLine(e.Data); };
 			host.BeginErrorReadLine();
 			host.StandardInput.Write(script);
 			host.StandardInput.Close();
 			string output = host.StandardOutput.ReadToEnd();
 			Assert.True(host.WaitForExit(60000));
 			Assert.Equal(0, host.ExitCode);
+			host.WaitForExit();
+			Assert.DoesNotContain("Exception", errors.ToString());
 			return output;
 		}
 	}
