@@ -94,6 +94,7 @@ public class TasksTest
 		Unit unit = (Unit)new GameObject("Unit").AddComponent(typeof(Unit));
 		UnitData data = new UnitData("P_Hak", null, null);
 		data.mPart = new Part("P_Hak", "C6", 5, 10, 150, 40, 0, 10, "S19", 'N', ETranslate.PartP6);
+		Part.mParts.Remove(data.mPart);
 		unit.mService = new ServiceUnit(data);
 		Task.SetRepaired(unit);
 		Task.SetReplaced(unit);
