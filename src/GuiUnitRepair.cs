@@ -120,6 +120,7 @@ public class GuiUnitRepair : GuiWindow
 		Unit unit = UnitRepair.mUnit;
 		unit.SetStatus(100);
 		SetStatus(unit);
+		if (Gui.mTutorial.mActive) Gui.mTutorial.SetNext("Repaired");
 		Player.mTractor.SetRepaired(unit);
 		Player.mTractor.ShowBack();
 	}

@@ -94,6 +94,9 @@ public class GuiVulcanization : GuiWindow
 	{
 		CoinsHide();
 		Player.SetCoins(-Gui.mCoins.mCount);
+		// The tutorial's vulcanization branch, at any of its steps, is done with the wheel too.
+		foreach (string key in new string[] { "TireIn", "Air", "AirDone", "Balanced" })
+			Gui.mTutorial.SetNext(key);
 		Player.mVulcanization.Done();
 	}
 

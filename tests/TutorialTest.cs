@@ -2,8 +2,8 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// The tutorial of a new player: the whole first run, saved only from its end on; and a step that
-/// goes on only on its own key, the other buttons held off meanwhile.
+/// The tutorial of a new player: the whole first run, saved only from its end on; a step that goes
+/// on only on its own key, the other buttons held off meanwhile; and branches that coins end too.
 /// </summary>
 public class TutorialTest
 {
@@ -59,5 +59,19 @@ public class TutorialTest
 		Assert.Contains("text \"Click on the first job\"", s[2]);
 		Assert.Contains("image MainMenu 17 ", s[2]);
 		Assert.False(File.Exists(Path.Combine(save, "Main.dat")));
+	}
+
+	[Fact]
+	public void RepairAndVulcanizationBranchesEndWhenCoinsFinishThePart()
+	{
+		// A yellow hook and a yellow wheel off the machine, for a player who has seen only the
+		// wrench branch: each is finished for coins in the middle of its branch.
+		string save, coins = "wait 1\ntap 259 296\nwait 1\n", list = "tap 756 346\nwait 1\n";
+		string tractor = "|Service^Tractor:0^Data:A1^Time:600^Unit:C6:50^Unit:WA1:50|Unit^C:C6^S:50^A:0^D:1:0:1^T:1|Unit^C:WA1^S:50^A:0^D:0:0:1^T:1|Tractor^Continuation:1";
+		string output = StartTest.RunHost(ToMain + "touch Tractors/WT25/S_Alternator/Kolizja 400 300\nwait 1\ntap 259 296\nwait 1\n" + list + "tap 297 193\nwait 1\n" + Part + Ok + "tap 45 346\n" + coins
+			+ list + "tap 503 193\nwait 1\n" + Part + "tap 49 310\n" + coins + "screen\nquit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4^Tutorial:0:0:1", "en_US.UTF-8", out save, "Tractor.dat", tractor);
+
+		Assert.DoesNotContain(Panel, output);
+		Assert.Contains("^Tutorial:1:1:1^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 	}
 }
