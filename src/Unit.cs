@@ -637,7 +637,8 @@ public class Unit : MonoBehaviour
         Data.AddGroup("Unit");
         Data.AddData("C", mService.mData.mCode);
         Data.AddData("S", mStatus);
-        Data.AddData("A", mAttached);
+        //a part still going back on is saved off, so that its attach can end the service after a restart
+        Data.AddData("A", mAttached && !mDetachingAttaching);
         Data.AddData("B", mBoughtByClient);
         Data.AddData("D", mSetDetachByScrew, mDetachByScrew, mWasDetached);
         Data.AddData("T", mStatusType == EUnitStatus.Unknown ? false : true);

@@ -86,7 +86,7 @@ public class RepairTest
 	{
 		string save;
 		string output = Run(string.Format(ToRepair, "WT25/S_Alternator") + Repair + Back + Repair + Taps(3) + Back + Repair +
-			"tap 45 346\nwait 1\nscreen\n" + "tap 259 296\nwait 1\nscreen\n", 0, "C6", out save);
+			"tap 45 346\nwait 1\nscreen\n" + "tap 259 296\nwait 1\nscreen\n" + "tap 53 174\n", 0, "C6", out save);
 
 		// Left at 53: the part is still to repair, and the work done stays.
 		string left = output.Substring(0, output.IndexOf("text \"53%\""));
@@ -94,6 +94,7 @@ public class RepairTest
 		Assert.Contains("text \"Automatic repair\\ncosts 1 Coins.\\nDo you want to proceed?\"", output.Substring(left.Length));
 		Assert.Contains("image MainMenu 51 ", Last(output, "Do you want to proceed?"));
 		Assert.Contains("^Cash:1234:55^", File.ReadAllText(Path.Combine(save, "Main.dat")));
+		// Quit as it goes back on: it is saved off, to be put back (and end the service) again.
 		AssertRepaired(save, "C6", 100, 1);
 	}
 }
