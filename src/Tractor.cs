@@ -445,6 +445,9 @@ public class Tractor : MonoBehaviour
 		List<Unit> units = mUnits.FindAll(ToDiagnose);
 		foreach (Unit unit in units)
 			unit.SetDiagnosed();
+		// The selected part's actions follow its new status: a detached part found broken goes
+		// back on no more.
+		Gui.mCar.mUnit.Set(mSelectedUnit);
 		mUnitsDiagnostics = 0;
 		Player.SetDiagnosed(units.Count);
 		Gui.mDiagnostics.Show(units);

@@ -8,12 +8,13 @@ using Xunit;
 [Collection("InProcess")]
 public class ReplaceTest
 {
-	// Start the service, full diagnostics, into the wheels, detach the front wheel, select it in the
-	// detached list and tap Replace (the part panel's first button, then Attach).
+	// Start the service, into the wheels, detach the front wheel, select it in the detached list,
+	// diagnose the group (the part panel follows: Attach gives way) and tap Replace (the part
+	// panel's first button, then Attach).
 	const string ToReplace = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\nwait 1\n" +
-		"touch Tractors/WT25/P_Hak/Kolizja 400 300\nwait 1\ntap 259 296\nwait 1\ntap 756 260\nwait 1\ntap 259 296\nwait 1\ntap 400 336\nwait 1\n" +
+		"touch Tractors/WT25/P_Hak/Kolizja 400 300\nwait 1\ntap 259 296\nwait 1\n" +
 		"touch Tractors/WT25/K1_KoloP/Kolizja 400 300\ntouch Tractors/WT25/K1_KoloP/Kolizja 400 300\ntap 53 174\nwait 1\n" +
-		"tap 756 346\nwait 1\ntap 400 193\nwait 1\ntap 53 174\nwait 1\n";
+		"tap 756 346\nwait 1\ntap 400 193\nwait 1\ntap 756 260\nwait 1\ntap 259 296\nwait 1\ntap 400 336\nwait 1\ntap 53 174\nwait 1\n";
 	const string Attach = "tap 53 174\nwait 2\nscreen\n";
 
 	// An accepted WT25 order, not started: the front wheel ($300) broken; $300, 5 player points,
@@ -45,7 +46,7 @@ public class ReplaceTest
 		string paid = output.Substring(output.LastIndexOf("image MainMenu 28 "));
 		Assert.Contains("text \"Congratulations!\\nNew Player Level: 2\"", paid);
 		Assert.Contains("image MainMenu 126 ", paid);
-		Assert.Contains("^Cash:1660:53^Player:2:1^Workshop:2:0^", Read(save, "Main.dat"));
+		Assert.Contains("^Cash:1660:55^Player:2:1^Workshop:2:0^", Read(save, "Main.dat"));
 		Assert.Contains("^Services:1:0^", Read(save, "Stats.dat"));
 		Assert.Contains("^Units:0:1^Cash:660:0^Points:5:1^", Read(save, "Stats.dat"));
 		Assert.Contains("^W1:0^", Read(save, "Parts.dat"));
