@@ -604,7 +604,6 @@ public class Gui : MonoBehaviour
             mButtonService.Input(GuiInput.mPosition);
             mCar.Input(GuiInput.mPosition);
         }
-        mCar.Render();
         Render();
     }
 

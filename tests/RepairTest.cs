@@ -32,10 +32,9 @@ public class RepairTest
 		string save, again = "tap 53 174\nwait 1\ntap 756 174\nwait 1\n";
 		string probe = string.Format(ToRepair, machine);
 		for (int i = 0; i < 8; i++) probe += "tap 53 174\nwait 1\nscreen\ntap 756 174\nwait 1\n";
-		// The car's panels draw twice a frame, so each repair shows its pattern twice.
 		MatchCollection patterns = Regex.Matches(Run(probe, tractor, code, out save), "image MainMenu (127|128) ");
 		int n = 0;
-		while (patterns[2 * n].Groups[1].Value != frame.ToString()) n++;
+		while (patterns[n].Groups[1].Value != frame.ToString()) n++;
 		return string.Format(ToRepair, machine) + new StringBuilder().Insert(0, again, n);
 	}
 
@@ -73,8 +72,8 @@ public class RepairTest
 		Assert.Contains("image MainMenu 128 ", repair);
 		Assert.Contains("text \"50%\"", repair);
 		// Turning the part is no repair.
-		string turned = output.Substring(0, output.IndexOf("text \"67%\""));
-		Assert.Contains("text \"50%\"", turned.Substring(turned.IndexOf("image MainMenu 56 6 220 ")));
+		string turned = output.Substring(0, output.IndexOf("image MainMenu 56 6 220 "));
+		Assert.Contains("text \"50%\"", turned.Substring(turned.LastIndexOf("image MainMenu 88 ")));
 		Assert.Contains("text \"Fixed!\"", Last(output, "text \"67%\""));
 		// Back at the part, which may go back on the machine.
 		string back = Last(output, "text \"Fixed!\"");
