@@ -267,6 +267,8 @@ public static class Program
 		for (int m = 0; m < models.Length; m++)
 		{
 			GameObject model = Add(((ETractor)m).ToString(), tractors.transform, Vector3.zero);
+			// The body the tractor paints.
+			model.AddComponent(typeof(MeshRenderer));
 			foreach (UnitData unit in models[m].mUnits)
 				AddUnit(unit.mName, model.transform);
 			model.SetActive(false);

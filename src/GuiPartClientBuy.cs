@@ -1,7 +1,7 @@
 /*
  * Asked when a broken part is out of stock and the player's cash is short: the customer pays for
- * the new part. OK orders it at no cost to the player, puts it in at once and marks the unit as
- * bought by the client, so the summary does not pay it again.
+ * the new part. OK gets it at once at no cost to the player, puts it in and marks the unit as
+ * bought by the client; the summary pays only for parts from the player's stock.
  */
 using UnityEngine;
 
@@ -88,9 +88,9 @@ public class GuiPartClientBuy : GuiWindow
 	{
 		Gui.HidePopup(this);
 
-		// a free order that the client's part is taken from at once
+		// a free part at once, taken for the client
 		Part part = mUnit.mService.mData.mPart;
-		part.Buy(1, 0, false);
+		part.Buy(1, 0, true);
 		part.TakesClient();
 		mUnit.mBoughtByClient = 1;
 		Player.mTractor.SetReplaced(mUnit);

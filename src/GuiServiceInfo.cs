@@ -83,14 +83,13 @@ public class GuiServiceInfo : GuiWindow
 			mItems.Add(new GuiText(Content.mFontMedium, TextAnchor.MiddleLeft, 80, y, 40, 50, Content.mColorText, service.GetUnitsToFix(group).ToString()));
 
 			int x = 130;
-			foreach (Transform child in Player.mTractor.transform)
+			foreach (Unit unit in Player.mTractor.mUnits)
 			{
-				Unit unit = (Unit)child.GetComponent(typeof(Unit));
-				if (unit == null || unit.mService == null || (int)unit.Group != group) continue;
+				if (unit.mService == null || (int)unit.Group != group) continue;
 				if (unit.mStatusType != EUnitStatus.Red && unit.mStatusType != EUnitStatus.Yellow) continue;
 				GuiImage icon = new GuiImage(Content.mTextureParts, unit.mService.mData.mPart.mIcon, x, y);
 				icon.SetSize(46, 50);
-				icon.SetColor(unit.mStatusType == EUnitStatus.Red ? Content.mColorUnitRed : Content.mColorUnitYellow);
+				icon.SetColor(GuiDetached.GetColor(unit));
 				mItems.Add(icon);
 				x += 50;
 			}

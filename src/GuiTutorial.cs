@@ -77,8 +77,9 @@ public class GuiTutorial : GuiWindow
 			new Step(ETranslate.TutorialTasks, ETranslate.TutorialContinueTasks, "Tasks", Gui.mButtonTasks),
 			new Step(ETranslate.TutorialTasksCoins, ETranslate.TutorialContinueBack, "Back"),
 			new Step(ETranslate.TutorialShopParts, ETranslate.TutorialContinueWorkshop, "Workshop", Gui.mButtonWorkshop),
-			new Step(ETranslate.TutorialShopPartsBuy, ETranslate.none, "Warehouse"),
-			new Step(ETranslate.TutorialShopWheelBuy, ETranslate.none, "Bought"),
+			// The shop's own Back leaves it; the workshop button opens it again.
+			new Step(ETranslate.TutorialShopPartsBuy, ETranslate.none, "Warehouse", Gui.mButtonWorkshop),
+			new Step(ETranslate.TutorialShopWheelBuy, ETranslate.none, "Bought", Gui.mButtonWorkshop),
 			new Step(ETranslate.TutorialShopWheelBought, ETranslate.TutorialContinueBack, "Back"),
 			new Step(ETranslate.TutorialStatistics, ETranslate.TutorialContinueStatistics, "Statistics", Gui.mMain.mButton),
 			new Step(ETranslate.TutorialStatistics, ETranslate.TutorialContinueBack, "Back"),

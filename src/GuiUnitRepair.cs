@@ -14,9 +14,6 @@ public class GuiUnitRepair : GuiWindow
 	private GuiButton mButtonReposition;
 	private GuiButton mButtonCoins;
 
-	// price of an automatic repair
-	public int mCoins = 1;
-
 	public GuiUnitRepair()
 	{
 		SetPosition(0, 20, 98, 300, EAlign.Left);
@@ -104,8 +101,8 @@ public class GuiUnitRepair : GuiWindow
 
 	void onClickCoins(GuiButton button, object tag)
 	{
-		Gui.mCoins.Set(mCoins);
-		Gui.mCoins.SetText(Localization.Get(ETranslate.CoinsRepair, mCoins));
+		Gui.mCoins.Set(Player.mCoinsRepair);
+		Gui.mCoins.SetText(Localization.Get(ETranslate.CoinsRepair, Player.mCoinsRepair));
 		Gui.mCoins.onCoins += onRepairCoins;
 		Gui.mCoins.onHide += onRepairHide;
 		Gui.ShowPopup(Gui.mCoins);

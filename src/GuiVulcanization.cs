@@ -14,11 +14,6 @@ public class GuiVulcanization : GuiWindow
 	private GuiButton mButtonCoins;
 	private bool mIconShowed;
 
-	/// <summary>
-	/// Price of the automatic vulcanization.
-	/// </summary>
-	public int mCoins = 2;
-
 	public GuiVulcanization()
 	{
 		SetPosition(0, 20, 98, 220, EAlign.Left);
@@ -83,8 +78,8 @@ public class GuiVulcanization : GuiWindow
 
 	void onClickCoins(GuiButton button, object tag)
 	{
-		Gui.mCoins.Set(mCoins);
-		Gui.mCoins.SetText(Localization.Get(ETranslate.CoinsVulcanization, mCoins));
+		Gui.mCoins.Set(Player.mCoinsVulcanization);
+		Gui.mCoins.SetText(Localization.Get(ETranslate.CoinsVulcanization, Player.mCoinsVulcanization));
 		Gui.mCoins.onCoins += onCoins;
 		Gui.mCoins.onHide += onCoinsHide;
 		Gui.ShowPopup(Gui.mCoins);

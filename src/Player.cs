@@ -55,6 +55,8 @@ public class Player
 	public static int mCoinsCarDiagnosticsFull = 3;
 	public static int mCoinsCarDiagnosticsGroup = 1;
 	public static int mCoinsProlongation = 1;
+	public static int mCoinsRepair = 1;
+	public static int mCoinsVulcanization = 2;
 	
 	// Time
 	

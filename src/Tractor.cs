@@ -146,16 +146,14 @@ public class Tractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// In Groups a tap on a part (its Kolizja) or on a group enters that group; in a group a tap
-	/// on one of its parts selects it.
+	/// In Groups a tap on a part (its Kolizja) enters its group; in a group a tap on one of its
+	/// parts selects it.
 	/// </summary>
 	private void Touch(Transform hit)
 	{
 		Unit unit = (Unit)hit.parent.GetComponent(typeof(Unit));
 		if (mPlace == EPlace.Groups && unit != null)
 			ShowGroup(unit.mGroup);
-		else if (mPlace == EPlace.Groups && System.Array.IndexOf(mGroups, hit) >= 0)
-			ShowGroup(hit);
 		else if (mPlace == EPlace.Group && unit != null && unit.mGroup == mSelectedGroup)
 			Select(unit);
 	}
@@ -311,7 +309,6 @@ public class Tractor : MonoBehaviour
 	public void SetReplaced(Unit unit)
 	{
 		unit.SetStatus(100);
-		unit.mStatusBaseType = EUnitStatus.Green;
 		unit.mService.mStatus = 100;
 		mService.SetReplaced((int)unit.Group);
 		Player.SetReplaced(unit);
@@ -501,8 +498,7 @@ public class Tractor : MonoBehaviour
 	{
 		Material paint = Player.mQuality == 0 ? Content.mMaterialTractor : (Player.mWorkshopSet == 1 ? Content.mMaterialTractorW1 : Content.mMaterialTractorW2);
 		paint.color = mService.mColor;
-		if (renderer != null)
-			renderer.material = paint;
+		renderer.material = paint;
 	}
 
 	void onClickMessageOk(GuiButton button, object tag)
