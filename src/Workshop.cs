@@ -1,8 +1,8 @@
 /*
  * Orbits the main camera around the shared Gui.mCameraPivot: with no press it spins slowly, and
  * while a press is held the horizontal drag turns it and the vertical drag moves the pivot between
- * fixed heights. A press released after little movement, over any collider, opens a
- * start-or-continue message. MessageShow hooks the OK and Cancel handlers and MessageHide unhooks
+ * fixed heights. A press released after little movement, over any collider while a tractor
+ * stands in the workshop, opens a start-or-continue message. MessageShow hooks the OK and Cancel handlers and MessageHide unhooks
  * them. OK disables this object until Show runs again.
  */
 using UnityEngine;
@@ -74,8 +74,8 @@ public class Workshop : MonoBehaviour
 			mTouch = false;
 			if(mRotating < mRotatingSelect)
 			{
-				// Any collider hit under the release point opens the prompt.
-				if(Physics.Raycast(Camera.main.ScreenPointToRay(GuiInput.mPositionWorld), out mHit) == true && mHit.collider != null)
+				// Any collider hit under the release point opens the prompt, once a tractor stands here.
+				if(Physics.Raycast(Camera.main.ScreenPointToRay(GuiInput.mPositionWorld), out mHit) == true && mHit.collider != null && Player.mTractor != null)
 				{
 					if(Gui.mTutorial.mActive == true)
 					{

@@ -76,8 +76,9 @@ public class ServiceTest
 	public void ShortOfCoinsOnlyTheGroupIsDiagnosedThenResignationLosesTheService()
 	{
 		string save;
-		// The first order on offer, a WT25, accepted from the orders screen.
-		string output = StartTest.RunHost(ToMain + "wait 3\ntap 500 90\nwait 1\ntap 240 220\nwait 1\ntap 159 356\nwait 1\n" + Start +
+		// A tap on a wrench in the workshop asks nothing before an order is taken; then the first
+		// order on offer, a WT25, accepted from the orders screen.
+		string output = StartTest.RunHost(ToMain + "touch Warsztat_1/Toolbox/Upper/Normal14 400 300\nwait 3\ntap 500 90\nwait 1\ntap 240 220\nwait 1\ntap 159 356\nwait 1\n" + Start +
 			Diagnostics + "screen\ntap 541 296\nwait 1\n" +
 			"touch Tractors/WT25/P_Hak/Kolizja 400 300\n" + Diagnostics + "screen\ntap 259 296\nwait 1\ntap 400 336\nwait 1\n" +
 			Back + Back + "tap 259 296\nwait 1\nscreen\n",
