@@ -563,6 +563,10 @@ public class Tractor : MonoBehaviour
 				unit.SetVisibility(false);
 				mUnitsDetached++;
 			}
+			// A repair that turned green before the game stopped, with its "Fixed!" not yet
+			// confirmed, counts now; else the service would keep a yellow part it cannot fix.
+			if (unit.mService != null && unit.mStatusType == EUnitStatus.Green && unit.mService.mStatus >= Service.mRed && unit.mService.mStatus < Service.mYellow)
+				tractor.SetRepaired(unit);
 		}
 		tractor.SetUnitsDiagnostics();
 	}

@@ -4,8 +4,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Repairing a detached yellow part: rubbing or tapping it until green and confirming; a repair
-/// left early, then finished for coins.
+/// Repairing a detached yellow part: rubbing it until green and confirming, or tapping it until
+/// green and quitting before the confirmation; a repair left early, then finished for coins.
 /// </summary>
 public class RepairTest
 {
@@ -83,16 +83,17 @@ public class RepairTest
 	}
 
 	[Fact]
-	public void TappedUntilGreenAndConfirmed()
+	public void TappedUntilGreenThenQuitBeforeTheConfirmation()
 	{
 		string save;
-		string output = Run(Until("WT25/S_Alternator", 0, "C6", 127) + Repair + Taps(16) + "screen\n" + Taps(1) + "wait 1\nscreen\n" + Ok, 0, "C6", out save);
+		string output = Run(Until("WT25/S_Alternator", 0, "C6", 127) + Repair + Taps(16) + "screen\n" + Taps(1) + "wait 1\nscreen\n", 0, "C6", out save);
 
 		Assert.Contains("image MainMenu 127 ", output);
 		Assert.Contains("text \"66%\"", output);
 		Assert.DoesNotContain("text \"Fixed!\"", output.Substring(0, output.IndexOf("text \"67%\"")));
 		Assert.Contains("text \"Fixed!\"", Last(output, "text \"67%\""));
-		Assert.Contains("image MainMenu 51 ", Last(output, "text \"Fixed!\""));
+		// Quit with "Fixed!" open: started again, the green part counts as repaired.
+		StartTest.RunHost("wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\nwait 1\nquit\n", save, "en_US.UTF-8");
 		AssertRepaired(save, "C6", 67, 1);
 	}
 
