@@ -691,6 +691,8 @@ public class Gui : MonoBehaviour
         // window state reaches Hided.
         ShowWindow(popup);
         popup.Show();
+        // One shown again as it ends (the next level notice) is listed, and drawn, once.
+        mPopups.Remove(popup);
         mPopups.Insert(0, popup);
     }
 
