@@ -6,7 +6,7 @@
  */
 using UnityEngine;
 
-public class GuiCareer : GuiWindow
+public class GuiCareer : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiImage mIcon;
@@ -19,7 +19,6 @@ public class GuiCareer : GuiWindow
 	private GuiButton mButtonCoins;
 	private GuiButton mButtonOk;
 	private GuiButton mButtonCancel;
-	private float mScale = 1.0f;
 
 	private GuiButton mButton;
 	private Career mCareer;
@@ -105,11 +104,7 @@ public class GuiCareer : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -223,30 +218,9 @@ public class GuiCareer : GuiWindow
 		Gui.HidePopup(this);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

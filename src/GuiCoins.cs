@@ -7,14 +7,13 @@
  */
 using UnityEngine;
 
-public class GuiCoins : GuiWindow
+public class GuiCoins : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiText mText;
 	private GuiButton mButtonOk;
 	private GuiButton mButtonCancel;
 	private bool mNotEnough;
-	private float mScale = 1.0f;
 
 	public int mCount;
 	public int mIndex;
@@ -69,11 +68,7 @@ public class GuiCoins : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -114,24 +109,9 @@ public class GuiCoins : GuiWindow
 		Gui.HidePopup(this);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		// The price is checked when the question opens.
 		mNotEnough = Player.mCoins < mCount;
 		if (mNotEnough) mText.SetText(Localization.Get(ETranslate.CoinsNotEnought));
@@ -141,7 +121,6 @@ public class GuiCoins : GuiWindow
 	public override void Hide()
 	{
 		base.Hide();
-		mScale = 1;
 		// The callers' handlers unhook themselves and hide it again, which raises nothing more.
 		if (onHide != null) onHide();
 	}

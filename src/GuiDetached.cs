@@ -5,12 +5,11 @@
  */
 using UnityEngine;
 
-public class GuiDetached : GuiWindow
+public class GuiDetached : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiList mItems;
 	private GuiButton mButtonCancel;
-	private float mScale = 1.0f;
 
 	public GuiDetached()
 	{
@@ -81,11 +80,7 @@ public class GuiDetached : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -118,30 +113,9 @@ public class GuiDetached : GuiWindow
 		Gui.HidePopup(this);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

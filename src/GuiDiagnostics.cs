@@ -5,13 +5,12 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class GuiDiagnostics : GuiWindow
+public class GuiDiagnostics : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiText mTitle;
 	private GuiList mItems;
 	private GuiButton mButtonOk;
-	private float mScale = 1.0f;
 
 	public GuiDiagnostics()
 	{
@@ -51,11 +50,7 @@ public class GuiDiagnostics : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -81,31 +76,5 @@ public class GuiDiagnostics : GuiWindow
 	void onClickOk(GuiButton button, object tag)
 	{
 		Gui.HidePopup(this);
-	}
-
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public override void Show()
-	{
-		base.Show();
-		mScale = 0.01f;
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

@@ -5,12 +5,11 @@
  */
 using UnityEngine;
 
-public class GuiMessage : GuiWindow
+public class GuiMessage : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiText mText;
 	private bool mCancel;
-	private float mScale = 1.0f;
 
 	public GuiButton mButtonOk;
 	public GuiButton mButtonCancel;
@@ -51,11 +50,7 @@ public class GuiMessage : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -78,30 +73,9 @@ public class GuiMessage : GuiWindow
 		if (mCancel) mButtonCancel.Input(input);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

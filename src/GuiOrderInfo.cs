@@ -7,14 +7,13 @@
  */
 using UnityEngine;
 
-public class GuiOrderInfo : GuiWindow
+public class GuiOrderInfo : GuiZoomWindow
 {
 	/// <summary>
 	/// Seconds a reservation adds to the order's time.
 	/// </summary>
 	public static int mProlongation = 300;
 
-	private float mScale = 1.0f;
 	private Service mService;
 
 	private GuiPopup mPopup;
@@ -111,11 +110,7 @@ public class GuiOrderInfo : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -189,30 +184,9 @@ public class GuiOrderInfo : GuiWindow
 		Gui.mCoins.onHide -= onHide;
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

@@ -6,7 +6,7 @@
  */
 using UnityEngine;
 
-public class GuiPartBuy : GuiWindow
+public class GuiPartBuy : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiImage mIcon;
@@ -20,7 +20,6 @@ public class GuiPartBuy : GuiWindow
 	private GuiButton mButtonOk;
 	private GuiButton mButtonFaster;
 	private GuiButton mButtonCancel;
-	private float mScale = 1.0f;
 	private int mNumber;
 
 	public Part mPart;
@@ -108,11 +107,7 @@ public class GuiPartBuy : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -189,30 +184,9 @@ public class GuiPartBuy : GuiWindow
 		Gui.HidePopup(this);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

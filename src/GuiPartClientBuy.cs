@@ -5,7 +5,7 @@
  */
 using UnityEngine;
 
-public class GuiPartClientBuy : GuiWindow
+public class GuiPartClientBuy : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiImage mPanel;
@@ -13,7 +13,6 @@ public class GuiPartClientBuy : GuiWindow
 	private GuiText mText;
 	private GuiButton mButtonOk;
 	private GuiButton mButtonCancel;
-	private float mScale = 1.0f;
 	private Unit mUnit;
 
 	public GuiPartClientBuy()
@@ -55,11 +54,7 @@ public class GuiPartClientBuy : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -101,30 +96,9 @@ public class GuiPartClientBuy : GuiWindow
 		Gui.HidePopup(this);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

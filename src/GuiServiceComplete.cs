@@ -6,13 +6,12 @@
  */
 using UnityEngine;
 
-public class GuiServiceComplete : GuiWindow
+public class GuiServiceComplete : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiText mTitle;
 	private GuiText[] mLabels = new GuiText[6];
 	private GuiText[] mValues = new GuiText[6];
-	private float mScale = 1.0f;
 
 	public GuiButton mButtonOk;
 
@@ -63,11 +62,7 @@ public class GuiServiceComplete : GuiWindow
 
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Show: Showing(); break;
-			case EWindowState.Hide: Hiding(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -99,30 +94,9 @@ public class GuiServiceComplete : GuiWindow
 		Player.mTractor.ServiceComplete();
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mServiceComplete.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 }

@@ -6,7 +6,7 @@
  */
 using UnityEngine;
 
-public class GuiTaskComplete : GuiWindow
+public class GuiTaskComplete : GuiZoomWindow
 {
 	private GuiPopup mPopup;
 	private GuiText mCongratulations;
@@ -16,7 +16,6 @@ public class GuiTaskComplete : GuiWindow
 	private GuiText mCoins;
 	public Task mTask;
 	public GuiButton mButtonOk = new GuiButton(Content.mTextureMainMenu, 31, 56);
-	private float mScale = 1;
 
 	public GuiTaskComplete()
 	{
@@ -54,14 +53,10 @@ public class GuiTaskComplete : GuiWindow
 	{
 		if (Gui.mInput == this) Input(GuiInput.mPosition);
 
-		// The scale of Showing and Hiding goes into GUI.matrix; the copy is put back at the end.
+		// The zoom goes into GUI.matrix; the copy is put back at the end.
 		Matrix4x4 matrix = GUI.matrix;
 
-		switch (mWindowState)
-		{
-			case EWindowState.Hide: Hiding(); break;
-			case EWindowState.Show: Showing(); break;
-		}
+		Zoom();
 
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
@@ -86,31 +81,10 @@ public class GuiTaskComplete : GuiWindow
 		mButtonOk.Input(input);
 	}
 
-	public void Showing()
-	{
-		mScale += Gui.mDeltaTime * 5;
-		if (mScale >= 1) { SetShowed(); mScale = 1; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
-	public void Hiding()
-	{
-		mScale -= Gui.mDeltaTime * 5;
-		if (mScale <= 0.01f) { SetHided(); mScale = 0.01f; }
-		GUIUtility.ScaleAroundPivot(new Vector2(mScale, mScale), Gui.mCenter);
-	}
-
 	public override void Show()
 	{
 		base.Show();
-		mScale = 0.01f;
 		Sound.mPopup.Play();
-	}
-
-	public override void Hide()
-	{
-		base.Hide();
-		mScale = 1;
 	}
 
 	public override void SetHided()
