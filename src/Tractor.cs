@@ -383,17 +383,14 @@ public class Tractor : MonoBehaviour
 	public void SetVulcanized(Unit unit)
 	{
 		Player.SetVulcanized();
-		if (unit.mStatusBaseType == EUnitStatus.Red)
+		if (unit.mStatusBaseType != EUnitStatus.Red)
 		{
-			mService.SetReplaced((int)unit.Group);
-			Player.SetReplaced(unit);
-		}
-		else
-		{
-			mService.SetRepaired((int)unit.Group);
-			Player.SetRepaired(unit);
+			SetRepaired(unit);
+			return;
 		}
 		unit.mService.mStatus = unit.mStatus;
+		mService.SetReplaced((int)unit.Group);
+		Player.SetReplaced(unit);
 	}
 
 	/// <summary>
