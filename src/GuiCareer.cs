@@ -191,11 +191,13 @@ public class GuiCareer : GuiZoomWindow
 			for (int id = 1; id <= 4; id++)
 				mButton.RemoveItem(id);
 		}
+		// Bought for cash it is still open; for coins it was hidden. A task's notice may have taken
+		// the input meanwhile.
 		if (!SetQuestion())
 		{
-			if (Gui.mInput == this) Gui.HidePopup(this);
+			if (mWindowState == EWindowState.Normal) Gui.HidePopup(this);
 		}
-		else if (Gui.mInput != this)
+		else if (mWindowState != EWindowState.Normal)
 		{
 			Gui.ShowPopup(this);
 		}

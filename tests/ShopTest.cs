@@ -50,6 +50,19 @@ public class ShopTest
 	}
 
 	[Fact]
+	public void ToolboxBoughtForCashWithItsTaskOnOfferLeavesTheShopAnswering()
+	{
+		// Equipment (400 314), the toolbox for cash; the task's OK (259 356), choose (179 346), Back twice.
+		string save;
+		string output = StartTest.RunHost(ToShop + "tap 400 314\nwait 0.5\ntap 400 168\nwait 0.5\ntap 179 346\nwait 1\ntap 259 356\nwait 1\ntap 179 346\nwait 1\ntap 71 455\nwait 0.5\ntap 71 455\nwait 0.5\nscreen\nquit\n",
+			"|Main^Cash:300000:25^Player:5:0^Workshop:3:0", "en_US.UTF-8", out save, "Tasks.dat", "|Task^Type:1:0^Goal:1:10^Progress:0|Task^Type:0:12^Goal:20:2^Progress:7|Task^Type:0:15^Goal:3:3^Progress:1");
+
+		Assert.DoesNotContain("image MainMenu 17 ", output);
+		Assert.Contains("^Cash:275000:35^", Saved(save, "Main.dat"));
+		Assert.Contains("^Toolbox:2^", Saved(save, "Main.dat"));
+	}
+
+	[Fact]
 	public void TrainingRaisesThePlayerLevelWhenItEnds()
 	{
 		string save;
