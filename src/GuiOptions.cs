@@ -70,10 +70,10 @@ public class GuiOptions : GuiWindow
 			text.SetPosition(mQuality[n], 8, 0, EAlign.Left);
 			mPages[(int)EGuiOptionsState.Parameters].Add(text);
 		}
-		slider = new GuiSlider(300, (int)(100 * Player.mFasterRotation));
+		slider = new GuiSlider(300, (int)(100 * Player.mFasterRotation + 0.5f));
 		slider.onChanged += onChangedRotation;
 		AddRow(EGuiOptionsState.Parameters, 2, ETranslate.RotationFaster, slider);
-		slider = new GuiSlider(300, (int)(100 * Player.mFasterZoom));
+		slider = new GuiSlider(300, (int)(100 * Player.mFasterZoom + 0.5f));
 		slider.onChanged += onChangedZoom;
 		AddRow(EGuiOptionsState.Parameters, 3, ETranslate.ZoomFaster, slider);
 		GuiCheck check = new GuiCheck(Player.mAutomaticZoom);

@@ -413,8 +413,8 @@ public class Player
 		Data.AddData("Music", mMusic);
 		Data.AddData("Sound", mSound);
 		Data.AddData("Quality", mQuality);
-		Data.AddData("FastRot", (int) (100*mFasterRotation));
-		Data.AddData("FastZoom", (int) (100*mFasterZoom));
+		Data.AddData("FastRot", (int) (100*mFasterRotation + 0.5f));
+		Data.AddData("FastZoom", (int) (100*mFasterZoom + 0.5f));
 		Data.AddData("AutoZoom", mAutomaticZoom);
 		Data.AddData("ResetPosition", mResetPosition);
 		Data.AddGroup("Set");

@@ -21,9 +21,10 @@ public class OptionsTest
 	public void VolumeAndQualityAreKeptOverARestart()
 	{
 		string save;
-		// Music at 70% of the slider, sound at 20%, quality Good, then back to the main screen.
-		StartTest.RunHost(ToOptions + Music + "tap 650 154\ntap 500 209\n" + Back + Parameters + "tap 442 151\n" + Back + Back + "quit\n", Main, "en_US.UTF-8", out save);
-		Assert.Contains("|Options^Music:70^Sound:20^Quality:2^", File.ReadAllText(Path.Combine(save, "Main.dat")));
+		// Music at 70% of the slider, sound at 20%, quality Good, faster rotation 60% and zooming
+		// 10%, then back to the main screen.
+		StartTest.RunHost(ToOptions + Music + "tap 650 154\ntap 500 209\n" + Back + Parameters + "tap 442 151\ntap 620 209\ntap 470 264\n" + Back + Back + "quit\n", Main, "en_US.UTF-8", out save);
+		Assert.Contains("|Options^Music:70^Sound:20^Quality:2^FastRot:60^FastZoom:10^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 
 		string output = StartTest.RunHost(ToOptions + Music + "screen\n" + Back + Parameters + "screen\nquit\n", save, "en_US.UTF-8");
 		Assert.Contains("text \"Music\" 60 129 ", output);
@@ -31,6 +32,9 @@ public class OptionsTest
 		Assert.Contains("image MainMenu 98 440 193 60 32", output);
 		Assert.Contains("text \"Good\" 472 131 ", output);
 		Assert.Contains("image MainMenu 55 423 132 ", output);
+		Assert.Contains("image MainMenu 98 440 193 180 32", output);
+		Assert.Contains("image MainMenu 98 440 248 30 32", output);
+		Assert.Contains("^FastRot:60^FastZoom:10^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 	}
 
 	[Fact]
