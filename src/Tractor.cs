@@ -35,6 +35,18 @@ public class Tractor : MonoBehaviour
 	private RaycastHit mHit = new RaycastHit();
 
 	/// <summary>
+	/// What the view turns around and zooms to: the machine's pivot, or the part zoomed on.
+	/// </summary>
+	private Vector3 mPivot;
+	private float mDistanceMin = 1.5f;
+	private float mDistanceMax = 8f;
+	/// <summary>
+	/// When the last tap beside the machine came; a second one within mDoubleTap resets the view.
+	/// </summary>
+	private float mTapTime = -1f;
+	private float mDoubleTap = 0.3f;
+
+	/// <summary>
 	/// Takes an accepted order: the model of its machine stands in the workshop with the service,
 	/// and the service button and its time show. One tractor at a time. It takes no touch until
 	/// the service starts.
@@ -111,7 +123,7 @@ public class Tractor : MonoBehaviour
 		mContinuation = true;
 		enabled = true;
 		mTouch = false;
-		Player.mWorkshop.SetCarView();
+		ResetView();
 		Gui.mCar.SetService(mService);
 		ShowGroups();
 	}
@@ -135,14 +147,40 @@ public class Tractor : MonoBehaviour
 			// A release after little movement is a tap on what lies under it; a drag turns the view.
 			if (mRotating < 10 && Physics.Raycast(Camera.main.ScreenPointToRay(GuiInput.mPositionWorld), out mHit) && mHit.collider != null)
 				Touch(mHit.collider.transform);
+			// Two taps beside the machine in quick succession put the view back where it began.
+			else if (mRotating < 10)
+			{
+				if (Player.mResetPosition && Time.time - mTapTime < mDoubleTap)
+					ResetView();
+				mTapTime = Time.time;
+			}
 		}
 		else if (mTouch)
 		{
 			mRotating += Mathf.Abs(GuiInput.mPositionWorld.x - mX) + Mathf.Abs(GuiInput.mPositionWorld.y - mY);
-			Camera.main.transform.RotateAround(Gui.mCameraPivot.position, Vector3.up, (GuiInput.mPositionWorld.x - mX) / Gui.mRatio * Time.deltaTime * (Player.mSpeedRotation + Player.mFasterRotation * Player.mSpeedRotationFaster));
+			Camera.main.transform.RotateAround(mPivot, Vector3.up, (GuiInput.mPositionWorld.x - mX) / Gui.mRatio * Time.deltaTime * (Player.mSpeedRotation + Player.mFasterRotation * Player.mSpeedRotationFaster));
 		}
 		mX = GuiInput.mPositionWorld.x;
 		mY = GuiInput.mPositionWorld.y;
+		// The wheel or a pinch moves the camera to or from what it turns around, a positive
+		// offset nearer, at the repair view's speed.
+		if (GuiInput.mZoom)
+		{
+			float speed = Time.deltaTime * (Player.mSpeedZoom + Player.mFasterZoom * Player.mSpeedZoomFaster);
+			float distance = (Camera.main.transform.position - mPivot).magnitude - GuiInput.mZoomOffset + (GuiInput.mZoomOffset > 0 ? -speed : speed);
+			Camera.main.transform.position = mPivot - Camera.main.transform.forward * Mathf.Clamp(distance, mDistanceMin, mDistanceMax);
+		}
+	}
+
+	/// <summary>
+	/// The view the service starts with: the workshop's camera turned to the machine.
+	/// </summary>
+	private void ResetView()
+	{
+		Camera.main.transform.position = Gui.mCameraPosition;
+		Camera.main.transform.LookAt(Gui.mCameraPivot.position);
+		Player.mWorkshop.SetCarView();
+		mPivot = Gui.mCameraPivot.position;
 	}
 
 	/// <summary>
@@ -206,7 +244,16 @@ public class Tractor : MonoBehaviour
 			Deselect();
 		mSelectedUnit = unit;
 		if (unit.mAttached)
+		{
 			unit.Select();
+			// The view comes close to the part and turns around it.
+			if (Player.mAutomaticZoom)
+			{
+				mPivot = unit.transform.position;
+				Camera.main.transform.position = mPivot - Camera.main.transform.forward * mDistanceMin;
+				Camera.main.transform.LookAt(mPivot);
+			}
+		}
 		Gui.SetPartName(Localization.Get(unit.mService.mData.mPart.mTranslate));
 		Gui.mCar.mUnit.Set(unit);
 		// The tutorial hears of the part's group ("Wheel").

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Options and statistics: settings kept over a restart, the statistics screen with an achievement
-/// notice, the advertisement page with the billing unpaid, and the slider's range.
+/// notice, the advertisement page with the billing unpaid, the slider's range, and the machine
+/// view's zoom settings.
 /// </summary>
 [Collection("InProcess")]
 public class OptionsTest
@@ -97,5 +99,100 @@ public class OptionsTest
 		Input.mouseButton = held;
 		GuiInput.Process();
 		slider.Input(GuiInput.mPosition);
+	}
+
+	/// <summary>
+	/// A started service with one part on the machine; the camera is at the service view's start.
+	/// </summary>
+	static Tractor Machine(out Unit unit)
+	{
+		LocalizationEnglish.Prepare();
+		Content.mTextureMainMenu.Init();
+		if (Camera.main == null) new GameObject("Main Camera").AddComponent(typeof(Camera));
+		Gui.mCameraPosition = new Vector3(0, 2, -6);
+		Gui.mCameraPivot = new GameObject("Pivot").transform;
+		Gui.mCameraPivot.position = new Vector3(0, 1.5f, 0);
+		new GameObject("Warsztat_1").AddComponent(typeof(Workshop));
+		Gui.mCar = new GuiCar();
+		Gui.mPartName = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 800, 30, Content.mColorText, "");
+		// A tutorial that is not running; its steps would need the whole menu.
+		Gui.mTutorial = (GuiTutorial)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(GuiTutorial));
+		Gui.mInput = null;
+
+		GameObject part = new GameObject("P_Hak");
+		part.AddComponent(typeof(MeshRenderer));
+		part.transform.position = new Vector3(1, 0.5f, 0);
+		unit = (Unit)part.AddComponent(typeof(Unit));
+		UnitData data = new UnitData("P_Hak", null, null);
+		data.mPart = new Part("P_Hak", "C6", 5, 10, 150, 40, 0, 10, "S19", 'N', ETranslate.PartP6);
+		Part.mParts.Remove(data.mPart);
+		unit.mService = new ServiceUnit(data);
+		unit.mAttached = true;
+		unit.mGroup = new GameObject("Chassis").transform;
+
+		Tractor tractor = (Tractor)new GameObject("WT25").AddComponent(typeof(Tractor));
+		tractor.mService = new Service();
+		tractor.ServiceStart();
+		return tractor;
+	}
+
+	/// <summary>
+	/// One frame of the machine view, as the engine runs it.
+	/// </summary>
+	static void Frame(Tractor tractor, bool held)
+	{
+		GuiInput.mIsDown = held;
+		typeof(Tractor).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tractor, null);
+	}
+
+	static float Distance(Vector3 point)
+	{
+		return (Camera.main.transform.position - point).magnitude;
+	}
+
+	[Fact]
+	public void AutomaticZoomBringsTheViewToTheSelectedPartOnlyWhenOn()
+	{
+		Unit unit;
+		Player.mAutomaticZoom = false;
+		Tractor tractor = Machine(out unit);
+		Vector3 start = Camera.main.transform.position;
+		tractor.Select(unit);
+		Assert.Equal(start, Camera.main.transform.position);
+
+		Player.mAutomaticZoom = true;
+		tractor.Select(unit);
+		// Close to the part, looking at it.
+		Assert.Equal(0, Distance(unit.transform.position - Camera.main.transform.forward * 1.5f), 3);
+		tractor.Deselect();
+	}
+
+	[Fact]
+	public void DoubleTapBesideTheMachineResetsTheZoomedViewOnlyWhenOn()
+	{
+		Unit unit;
+		Tractor tractor = Machine(out unit);
+		Vector3 start = Camera.main.transform.position;
+		// The wheel pushed far in and out stops at the near and far limits.
+		GuiInput.mZoom = true;
+		GuiInput.mZoomOffset = 100;
+		Frame(tractor, false);
+		Assert.Equal(1.5f, Distance(Gui.mCameraPivot.position), 3);
+		GuiInput.mZoomOffset = -100;
+		Frame(tractor, false);
+		GuiInput.mZoom = false;
+		Assert.Equal(8, Distance(Gui.mCameraPivot.position), 3);
+
+		Vector3 zoomed = Camera.main.transform.position;
+		foreach (bool reset in new[] { false, true })
+		{
+			Player.mResetPosition = reset;
+			for (int tap = 0; tap < 2; tap++)
+			{
+				Frame(tractor, true);
+				Frame(tractor, false);
+			}
+			Assert.Equal(reset ? start : zoomed, Camera.main.transform.position);
+		}
 	}
 }

@@ -11,7 +11,8 @@ public class WrenchTest
 	const string ToHook = "wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\nwait 1\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 1\ntap 259 296\nwait 1\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 0.5\ntouch Tractors/WT25/P_Hak/Kolizja 400 240\nwait 0.5\n";
 	const string Key = "tap 53 174\nwait 0.5\n";
 	const string Back = "tap 756 174\nwait 0.5\n";
-	const string Quarter = "drag 500 240 400 340 0.5\n";
+	// A little past a quarter turn, so the shown percentage does not hang on rounding.
+	const string Quarter = "drag 500 240 395 340 0.5\n";
 	const string Turn = Quarter + "drag 400 340 300 240 0.5\ndrag 300 240 400 140 0.5\ndrag 400 140 500 240 0.5\nwait 1\n";
 
 	static string Wrench(string name)
