@@ -363,13 +363,21 @@ public class Tractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The end of an attach. With nothing broken or worn left and every part on, the service is
-	/// finished and its summary shows.
+	/// The end of an attach; it may finish the service.
 	/// </summary>
 	public void AttachedUnit(Unit unit)
 	{
 		mUnitsDetached--;
 		Sound.mAttach.Play();
+		Finish();
+	}
+
+	/// <summary>
+	/// With nothing broken or worn left and every part on, the service is finished and its
+	/// summary shows; its OK pays.
+	/// </summary>
+	private void Finish()
+	{
 		if (mUnitsDetached == 0 && mService.mUnitsRedCount == 0 && mService.mUnitsYellowCount == 0)
 		{
 			mService.mFinished = true;
@@ -552,12 +560,13 @@ public class Tractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Writes Tractor.dat, without a tractor too, so an ended service does not come back.
+	/// Writes Tractor.dat, without a tractor too, so an ended service does not come back. A
+	/// finished one is kept until its summary's OK pays it.
 	/// </summary>
 	public static void Save()
 	{
 		Data.Prepare();
-		if (Player.mTractor != null && !Player.mTractor.mService.mFinished)
+		if (Player.mTractor != null)
 		{
 			Player.mTractor.mService.SaveData();
 			foreach (Unit unit in Player.mTractor.mUnits)
@@ -613,5 +622,7 @@ public class Tractor : MonoBehaviour
 				tractor.SetRepaired(unit);
 		}
 		tractor.SetUnitsDiagnostics();
+		// A service finished before the game stopped shows its summary again, to be paid.
+		tractor.Finish();
 	}
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// A broken part replaced from stock or, with no stock and short cash, paid by the customer; the
-/// finished service's summary, its pay and level-ups; the summary's bonuses.
+/// finished service's summary, its pay (kept over a restart) and level-ups; the summary's bonuses.
 /// </summary>
 [Collection("InProcess")]
 public class ReplaceTest
@@ -54,17 +54,22 @@ public class ReplaceTest
 	}
 
 	[Fact]
-	public void CustomerPaysThePartAndAFinishedServiceIsNotSaved()
+	public void CustomerPaysThePartAndASummaryLeftOpenPaysAfterARestart()
 	{
-		// Quit while the summary shows: the finished service does not come back.
+		// Paused while the summary shows: the next start shows it again, and its OK pays.
 		string save;
-		string output = Run("screen\ntap 279 336\nwait 1\n" + Attach, "100", "0", out save);
+		string output = Run("screen\ntap 279 336\nwait 1\n" + Attach + "pause\n", "100", "0", out save);
 
 		Assert.Contains("text \"Insufficient funds!\\nCustomer will pay for this part.\"", output);
 		Assert.Contains("text \"Parts:\" 240 162 200 28\ntext \"$0\"", output);
 		Assert.Contains("text \"Summary:\" 240 274 200 28\ntext \"$360\"", output);
 		Assert.Contains("^W1:0^", Read(save, "Parts.dat"));
-		Assert.Contains("^Units:0:1^", Read(save, "Stats.dat"));
+		Assert.Contains("^Cash:100:55^", Read(save, "Main.dat"));
+
+		output = StartTest.RunHost("wait 1\ntap 400 240\nwait 1.5\ntap 400 240\nwait 2\ntap 400 400\nwait 1\nscreen\ntap 400 336\nwait 1\nquit\n", save, "en_US.UTF-8");
+		Assert.Contains("text \"Summary:\" 240 274 200 28\ntext \"$360\"", output);
+		Assert.Contains("^Cash:460:55^", Read(save, "Main.dat"));
+		Assert.Contains("^Services:1:0^", Read(save, "Stats.dat"));
 		Assert.DoesNotContain("Service", Read(save, "Tractor.dat"));
 	}
 
