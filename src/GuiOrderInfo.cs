@@ -105,8 +105,13 @@ public class GuiOrderInfo : GuiZoomWindow
 		if (Gui.mInput == this) Input(GuiInput.mPosition);
 
 		if (mService.mGui.mRefresh == Gui.mTime) mTime.SetTime(mService.mAvailableTime);
-		// An order that runs out while it is read can no longer be taken.
-		if (!mService.mGui.mActive && mWindowState == EWindowState.Normal) Gui.HidePopup(this);
+		// An order that runs out while it is read can no longer be taken, nor reserved: an open
+		// reservation question goes with it.
+		if (!mService.mGui.mActive && mWindowState == EWindowState.Normal)
+		{
+			if (Gui.mInputWindows.Contains(Gui.mCoins)) Gui.HidePopup(Gui.mCoins);
+			Gui.HidePopup(this);
+		}
 
 		Matrix4x4 matrix = GUI.matrix;
 

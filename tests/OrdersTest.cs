@@ -53,14 +53,17 @@ public class OrdersTest
 	}
 
 	[Fact]
-	public void OrderLeftAloneRunsOutOfTime()
+	public void OrderRunsOutOfTimeAndTakesItsReservationQuestionAlong()
 	{
+		// The only card, its details, the reservation's question open as the order runs out.
 		string save;
-		string[] s = Run(Orders + "screen\nwait 3\nscreen\n", Main, "|Service^Tractor:0^Data:A1^Client:1^Cash:77^Available:3", out save);
+		string[] s = Run(Orders + "screen\ntap 400 220\nwait 1\n" + Reserve + "wait 2\nscreen\n" + CoinsOk + "quit\n", Main, "|Service^Tractor:0^Data:A1^Client:1^Cash:77^Available:4", out save);
 
 		Assert.Contains("text \"$77\" ", s[1]);
-		Assert.Contains("text \"0:02\" ", s[1]);
+		Assert.Contains("text \"0:03\" ", s[1]);
 		Assert.DoesNotContain("text \"$77\" ", s[2]);
+		Assert.DoesNotContain("Reservation", s[2]);
+		Assert.Contains("^Cash:1234:56^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 	}
 
 	[Fact]
