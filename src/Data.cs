@@ -36,9 +36,10 @@ public class Data
 		
 		if(File.Exists(filename))
 		{
-			StreamReader o_reader = new StreamReader(filename);
-			string[] s_groups = o_reader.ReadLine().Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
-			o_reader.Close();
+			string s_line;
+			using(StreamReader o_reader = new StreamReader(filename)) s_line = o_reader.ReadLine();
+			if(s_line == null) return false;	// an empty file
+			string[] s_groups = s_line.Split(new char[] {'|'}, StringSplitOptions.RemoveEmptyEntries);
 			
 			// grupy
 			foreach(string s_group in s_groups)

@@ -471,11 +471,11 @@ public class Gui : MonoBehaviour
                     mBackground.Render();
                     mLoading.Render();
                     mLoadingInfo.Render();
-                    // A scene object named Loading is enabled if one exists. This step and the
-                    // full-screen ad run once, because the state moves straight to 2.
-                    GameObject loadingObject = GameObject.Find("Loading");
-                    if (loadingObject != null) 
-                        loadingObject.SetActive(true);
+                    // A scene object named Loading is enabled if one exists, active or not. This step
+                    // and the full-screen ad run once, because the state moves straight to 2.
+                    foreach (GameObject loadingObject in Resources.FindObjectsOfTypeAll(typeof(GameObject)))
+                        if (loadingObject.name == "Loading")
+                            loadingObject.SetActive(true);
                     AdMob.ShowFull();
                     mLoadingState = 2;
                 }

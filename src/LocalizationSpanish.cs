@@ -45,7 +45,7 @@ public class LocalizationSpanish : Localization
 		mText[25] = "Revisión:";
 		mText[26] = "Repuestos:";
 		mText[27] = "Bonus";
-		mText[28] = "Czas:";
+		mText[28] = "Tiempo:";
 		mText[29] = "Taller:";
 		mText[30] = "Total:";
 
@@ -257,10 +257,10 @@ public class LocalizationSpanish : Localization
 		mText[202] = "Cambia %v de las piezas defectuosas de las ruedas";
 		mText[203] = "Arregla %v de los repuestos del motor";
 		mText[204] = "Arregla %v de los repuestos del chasis";
-		mText[205] = "Arregla e%v de los repuestos en los pneumáticos";
+		mText[205] = "Arregla %v de los repuestos en los pneumáticos";
 		mText[206] = "Gana $%v";
 		mText[207] = "Compra %v de las piezas";
-		mText[208] = "Diagnóstico de%v de los repuestos";
+		mText[208] = "Diagnóstico de %v de los repuestos";
 		mText[209] = "Consigue %v de los puntos del jugador";
 		mText[210] = "Consigue %v de los puntos del taller";
 		mText[211] = "Haz %v del vulcanizado";

@@ -261,7 +261,7 @@ public class Part
         mChassis.Add(new Part("P_BKoloSprzeglowe",  "C21",  6, 12,  60, 15, 0, 46, "N10", 'N', ETranslate.PartP21));
         mChassis.Add(new Part("P_BLacznikA",        "C22",  9, 18,  40, 10, 0, 47, "S15", 'N', ETranslate.PartP22));
         mChassis.Add(new Part("P_BLacznikB",        "C23", 10, 20,  80, 20, 0, 48, "S15", 'N', ETranslate.PartP23));
-        mChassis.Add(new Part("P_BMostPrzod",       "C24", 18, 36, 300, 80, 0, 54, "S19", 'N', ETranslate.PartP24));
+        mChassis.Add(new Part("P_BMostPrzod",       "C24", 18, 36, 300, 80, 0, 49, "S19", 'N', ETranslate.PartP24));
         mChassis.Add(new Part("P_BMostTyl",         "C25", 20, 40, 160, 40, 0, 50, "S17", 'N', ETranslate.PartP25));
         mChassis.Add(new Part("P_BNapedMlocarniA",  "C26", 16, 32,  40, 10, 0, 51, "N14", 'N', ETranslate.PartP26));
         mChassis.Add(new Part("P_BNapedMlocarniB",  "C27", 16, 32,  40, 10, 0, 52, "N14", 'N', ETranslate.PartP27));

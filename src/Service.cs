@@ -154,7 +154,7 @@ public class Service
 
     private void SetData()
     {
-        float addCash = (Player.mLevel + Player.mWorkshopLevel * 2) / 5;
+        float addCash = (Player.mLevel + Player.mWorkshopLevel * 2) / 5.0f;
         mCash += (int)(100.0f * (addCash < 1.0f ? 1.0f : addCash));
         mWorkshopPoints = 1 + mFast;
         mTime += mSetDetachedFirst.Count * 15;

@@ -49,7 +49,7 @@ public class Statistics
                         break;
                     case "ServicesTractor":
                         mServicesTractorWT25 = item.GetInt (0);
-                        if (item.GetCount () > 0) {
+                        if (item.GetCount () > 1) {
                             mServicesTractorBisonDynamic = item.GetInt (1);
                         }
                         break;

@@ -73,6 +73,17 @@ public class ShopTest
 	}
 
 	[Fact]
+	public void FasterTrainingAsksItsCoinsInChinese()
+	{
+		// The office (626 314), the running training's faster button (626 172).
+		string save;
+		string output = StartTest.RunHost(ToShop + "tap 626 314\nwait 0.5\ntap 626 172\nwait 0.5\nscreen\nquit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "zh_CN.UTF-8", out save,
+			"Careers.dat", "|Working^Training:R1:100");
+
+		Assert.Contains("text \"更快的训练\\n5Coins.\\n你想加快吗？\"", output);
+	}
+
+	[Fact]
 	public void UnpaidCoinsDoNotArrive()
 	{
 		string save;

@@ -77,6 +77,17 @@ public class StartTest
 	}
 
 	[Fact]
+	public void AnEmptySaveFileLoadsAsNone()
+	{
+		// A save cut short leaves an empty file behind.
+		string save = Path.Combine(Path.GetTempPath(), "farm-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(save);
+		File.WriteAllText(Path.Combine(save, "Main.dat"), "|Main^Cash:1234:56^Player:3:40^Workshop:2:4\n");
+		File.WriteAllText(Path.Combine(save, "Stats.dat"), "");
+		Assert.Contains("text \"$1.234\"", RunHost(ToMain, save, "en_US.UTF-8"));
+	}
+
+	[Fact]
 	public void LoadingTextFollowsTheDeviceLanguage()
 	{
 		string save;

@@ -61,6 +61,18 @@ public class TasksTest
 		Assert.Equal(first[1], second[0]);
 	}
 
+	[Fact]
+	public void ChineseTaskTextsShowTheirGoal()
+	{
+		string save;
+		string output = StartTest.RunHost(ToMain + OpenTasks + "quit\n", "|Main^Cash:1234:56^Player:3:40^Workshop:2:4", "zh_CN.UTF-8", out save,
+			"Tasks.dat", "|Task^Type:0:2^Goal:20:2^Progress:7|Task^Type:0:4^Goal:30:3^Progress:1|Task^Type:2:1^Goal:4:10^Progress:2");
+
+		Assert.Contains("text \"换20 损坏部件\"", output);
+		Assert.Contains("text \"换30 在发动机损坏部件\"", output);
+		Assert.Contains("text \"赢4修理厂级别\"", output);
+	}
+
 	static void Prepare()
 	{
 		LocalizationEnglish.Prepare();

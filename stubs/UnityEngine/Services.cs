@@ -77,6 +77,20 @@ namespace UnityEngine
 		public static void UnloadUnusedAssets()
 		{
 		}
+
+		// The scene's objects of the type, active or not (no loaded assets: Load makes them on demand).
+		public static Object[] FindObjectsOfTypeAll(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject root in EngineHost.Roots()) Collect(root.transform, found);
+			return found.FindAll(o => type.IsInstanceOfType(o)).ToArray();
+		}
+
+		static void Collect(Transform transform, List<Object> found)
+		{
+			found.Add(transform.gameObject);
+			foreach (Transform child in transform) Collect(child, found);
+		}
 	}
 
 	public static class Application
