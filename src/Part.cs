@@ -345,29 +345,29 @@ public class Part
         switch (name[0])
         {
             case 'P':
-				foreach (Part i in mChassis)
+				foreach (Part part in mChassis)
 				{
-					if (i.mName == name)
+					if (part.mName == name)
 					{
-						return i;
+						return part;
 					}
 				}
                 break;
             case 'S':
-				foreach (Part i in mEngine)
+				foreach (Part part in mEngine)
 				{
-					if (i.mName == name)
+					if (part.mName == name)
 					{
-						return i;
+						return part;
 					}
 				}
                 break;
             case 'K':
-				foreach (Part i in mWheel)
+				foreach (Part part in mWheel)
 				{
-					if (i.mName == name)
+					if (part.mName == name)
 					{
-						return i;
+						return part;
 					}
 				}
                 break;

@@ -26,7 +26,7 @@ public class Tractor : MonoBehaviour
 	/// <summary>
 	/// One node a group, in EPartGroup's order; each unit's mGroup is one of them.
 	/// </summary>
-	private Transform[] mGroups = new Transform[3];
+	private Transform[] mGroups = new Transform[(int)EPartGroup.Count];
 
 	private bool mTouch;
 	private float mRotating;

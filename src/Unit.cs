@@ -526,14 +526,14 @@ public class Unit : MonoBehaviour
                 return child;
         }
 
-        Unit obj = null;
+        Unit unit = null;
 
         foreach(Unit child in mChilds)
         {
-            obj = child.GetFirstDetached();
+            unit = child.GetFirstDetached();
 
-            if(obj != null)
-                return obj;
+            if(unit != null)
+                return unit;
         }
 
         return null;

@@ -41,11 +41,11 @@ public class UnitData
             UnitData data = tractor.GetUnit(unit);
             mDetachedAll.Add(data);
             data.SetDetached(tractor);
-            foreach (var unit_2 in data.mDetachedAll)
+            foreach (var detachedUnit in data.mDetachedAll)
             {
-                if (mDetachedAll.IndexOf(unit_2) == -1)
+                if (mDetachedAll.IndexOf(detachedUnit) == -1)
                 {
-                    mDetachedAll.Add(unit_2);
+                    mDetachedAll.Add(detachedUnit);
                 }
             }
         }

@@ -41,12 +41,12 @@ public class UnitRepair : MonoBehaviour
             foreach (Transform unit in category.transform)
             {
                 mUnits.Add((UnitRepair) unit.gameObject.AddComponent(typeof(UnitRepair)));
-                foreach (var collider in unit.transform)
+                foreach (Transform collider in unit.transform)
                 {
-                    if (((Transform) collider).name == "Kolizja")
+                    if (collider.name == "Kolizja")
                     {
-                        ((Transform) collider).gameObject.AddComponent(typeof(MeshCollider));
-                        ((Transform) collider).gameObject.renderer.enabled = false;
+                        collider.gameObject.AddComponent(typeof(MeshCollider));
+                        collider.gameObject.renderer.enabled = false;
                     }
                 }
             }

@@ -42,19 +42,19 @@ public class Vulcanization : MonoBehaviour
     void Start()
     {
         enabled = false;
-        foreach (var obj in gameObject.transform)
+        foreach (Transform child in gameObject.transform)
         {
-            switch (((Transform) obj).name)
+            switch (child.name)
             {
                 case "PivotUp":
-                    PivotUp = (Transform) obj;
+                    PivotUp = child;
                     break;
                 case "PivotSide":
-                    PivotSide = (Transform) obj;
+                    PivotSide = child;
                     break;
                 case "WheelUp":
-                    WheelUp = (Transform) obj;
-                    foreach (Transform tire in ((Transform) obj).transform)
+                    WheelUp = child;
+                    foreach (Transform tire in child.transform)
                     {
                         if (tire.name == "Tire")
                         {
@@ -63,7 +63,7 @@ public class Vulcanization : MonoBehaviour
                     }
                     break;
                 case "WheelSide":
-                    WheelSide = (Transform) obj;
+                    WheelSide = child;
                     break;
             }
         }
