@@ -72,7 +72,7 @@ public class Achievement
 		// aktualizacja postępu
 		if(mPercent < 100)
 		{
-			int percent = (int) (((float)count / (float)mCount) * 100.0f);
+			int percent = (int) (((float)count / mCount) * 100.0f);
 			
 			if(percent > 100)
 				percent = 100;

@@ -152,9 +152,9 @@ public class Career
 		
 		button.mTag = data;
 		
-		button.onClick += delegate (GuiButton b2, object tag)
+		button.onClick += delegate (GuiButton sender, object tag)
 		{
-			Gui.mCareer.Show(b2, (Career)b2.mTag);
+			Gui.mCareer.Show(sender, (Career)sender.mTag);
 		};
 		
 		return button;

@@ -2,7 +2,7 @@ public class LocalizationChinese : Localization
 {
     public static void Prepare()
     {
-        Localization.mText = new string[355];
+        Localization.mText = new string[(int)ETranslate.count];
         Localization.mText[0] = "加载";
         Localization.mText[1] = "图形质量";
         Localization.mText[2] = "低";

@@ -3,7 +3,7 @@ using UnityEngine;
 public class LocalizationEnglish : Localization {
 	
 	public static void Prepare() {
-		mText = new string[355];
+		mText = new string[(int)ETranslate.count];
 
 		mText[ 0] = "Loading...";
 

@@ -8,7 +8,7 @@ public class LocalizationFrench : Localization
 
 	public static void Prepare()
 	{
-		Localization.mText = new string[355];
+		Localization.mText = new string[(int)ETranslate.count];
 		Localization.mText[0] = "Chargement...";
 		Localization.mText[1] = "Qualité des graphiques";
 		Localization.mText[2] = "Basse";

@@ -2,7 +2,7 @@ public class LocalizationGerman : Localization
 {
 	public static void Prepare()
 	{
-		mText = new string[355];
+		mText = new string[(int)ETranslate.count];
 		mText[0] = "Ladevorgang...";
 		mText[1] = "Grafikqualität";
 		mText[2] = "Niedrig";

@@ -6,7 +6,7 @@ public class LocalizationPolish : Localization
 
 	public static void Prepare()
 	{
-		mText = new string[ 355 ];
+		mText = new string[(int)ETranslate.count];
 		mText[0] = "Ładowanie...";
 		mText[1] = "Jakość grafiki";
 		mText[2] = "Niska";

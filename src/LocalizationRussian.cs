@@ -23,7 +23,7 @@ public static void Prepare (){
 	// Size 355 gives valid indices 0 to 354, and every one of them gets a value below, so no slot
 	// is left null. Adding a message means raising this size as well; an assignment at index 355
 	// or beyond would throw IndexOutOfRangeException when Prepare runs.
-	mText = new string [355];
+	mText = new string[(int)ETranslate.count];
 	mText [0] = "Загрузка...";
 	// Indices 1 to 5 form one option: a label at 1 followed by four quality levels at 2 to 5,
 	// ordered from lowest to highest.

@@ -2,7 +2,7 @@ public class LocalizationSpanish : Localization
 {
 	public static void Prepare()
 	{
-		mText = new string[355];
+		mText = new string[(int)ETranslate.count];
 
 		// ładowanie
 		mText[0] = "Cargando";

@@ -307,24 +307,24 @@ public class Player
 		mWorkshop = (Workshop) gameObject.AddComponent(typeof(Workshop));
 		mVulcanization.gameObject.transform.parent = gameObject.transform;
 		mToolbox.gameObject.transform.parent = gameObject.transform;
-		foreach (Transform transform1 in gameObject.transform)
+		foreach (Transform child in gameObject.transform)
 		{
-			switch (transform1.name)
+			switch (child.name)
 			{
 				case "Narzedzia_poz":
-					mToolbox.gameObject.transform.position = transform1.transform.position;
-					mToolbox.gameObject.transform.rotation = transform1.transform.rotation;
+					mToolbox.gameObject.transform.position = child.transform.position;
+					mToolbox.gameObject.transform.rotation = child.transform.rotation;
 					break;
 				case "Wulkanizacja_poz":
-					mVulcanization.gameObject.transform.position = transform1.transform.position;
-					mVulcanization.gameObject.transform.rotation = transform1.transform.rotation;
+					mVulcanization.gameObject.transform.position = child.transform.position;
+					mVulcanization.gameObject.transform.rotation = child.transform.rotation;
 					break;
 				case "Swiatlo1_poz":
 					GameObject go = GameObject.Find("Light1");
 					if (go != null)
 					{
-						go.transform.position = transform1.transform.position;
-						go.transform.rotation = transform1.transform.rotation;
+						go.transform.position = child.transform.position;
+						go.transform.rotation = child.transform.rotation;
 					}
 					break;
 			}

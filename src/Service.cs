@@ -10,13 +10,13 @@ public class Service
     public List<ServiceUnit> mEngine = new List<ServiceUnit> ();
     public List<ServiceUnit> mWheel = new List<ServiceUnit> ();
     public int mClient;
-    public int[] mUnitsRed = new int[3];
+    public int[] mUnitsRed = new int[(int)EPartGroup.Count];
     public int mUnitsRedCount;
-    public int[] mUnitsYellow = new int[3];
+    public int[] mUnitsYellow = new int[(int)EPartGroup.Count];
     public int mUnitsYellowCount;
     public int mRepairedUnits;
     public int mReplacedUnits;
-    public int[] mGroups = new int[3];
+    public int[] mGroups = new int[(int)EPartGroup.Count];
     public int mGroupsCount;
     public GuiOrder mGui;
     public bool mNew = true;
@@ -52,7 +52,7 @@ public class Service
     private static List<ServiceUnit> mSetServices = new List<ServiceUnit> ();
     private static List<int> mSetClients = new List<int> ();
     private static List<UnitData> mSetDetachedFirst = new List<UnitData> ();
-    private static int[] mSetTractors = new int[2];
+    private static int[] mSetTractors = new int[(int)ETractor.Count];
 
     public void Set()
     {
@@ -66,7 +66,7 @@ public class Service
         if (mData.mService == '0') {
             int group = 0;
             for (;;) {
-                group = Random.Range (0, 3);
+                group = Random.Range (0, (int)EPartGroup.Count);
                 if (group != mFixGroup) {
                     break;
                 }
@@ -174,12 +174,12 @@ public class Service
     private void SetGroups()
     {
         int i = 0;
-        for (int e = 0; e < 3; e++) {
+        for (int e = 0; e < (int)EPartGroup.Count; e++) {
             if (mUnitsRed [e] != 0 || mUnitsYellow [e] != 0) {
                 mGroupsCount++;
             }
         }
-        for (int e = 0; e < 3; e++) {
+        for (int e = 0; e < (int)EPartGroup.Count; e++) {
             if (mUnitsRed [e] != 0 || mUnitsYellow [e] != 0) {
                 mGroups [i++] = e;
             }
@@ -326,8 +326,8 @@ public class Service
         for (int e = 0; e < Content.mTextureClients.mFrames.Length; e++) {
             mSetClients.Add (e);
         }
-        foreach (Service data in mAvailable) {
-            mSetClients.Remove (data.mClient);
+        foreach (Service service in mAvailable) {
+            mSetClients.Remove (service.mClient);
         }
         if (Player.mTractor != null) {
             mSetClients.Remove (Player.mTractor.mService.mClient);
@@ -349,23 +349,23 @@ public class Service
 
     private ETractor GetTractor ()
     {
-        for (int e = 0; e < 2; e++) {
+        for (int e = 0; e < (int)ETractor.Count; e++) {
             mSetTractors [e] = 0;
         }
-        foreach (Service data in mAvailable) {
-            mSetTractors [(int)data.mTractor]++;
+        foreach (Service service in mAvailable) {
+            mSetTractors [(int)service.mTractor]++;
         }
         if (!Career.Get (ECareer.Licence2).mBought) {
-            mSetTractors [1] = -1;
+            mSetTractors [(int)ETractor.BisonDynamic] = -1;
         }
-        int num = 0;
-        int y = mSetTractors [num];
-        for (int i = 1; i < 2; i++) {
-            if (mSetTractors [i] != -1 && mSetTractors [i] < y) {
-                num = i;
+        int tractor = 0;
+        int count = mSetTractors [tractor];
+        for (int i = 1; i < (int)ETractor.Count; i++) {
+            if (mSetTractors [i] != -1 && mSetTractors [i] < count) {
+                tractor = i;
             }
         }
-        return (ETractor)num;
+        return (ETractor)tractor;
     }
 
     public void UpdateServiceTime()
@@ -406,14 +406,14 @@ public class Service
         Data.AddData ("Time", mTime);
         Data.AddData ("Available", mAvailableTime);
         Data.AddData ("New", mNew);
-        foreach (ServiceUnit data in mChassis) {
-            Data.AddData ("Unit", data.mData.mCode, data.mStatus);
+        foreach (ServiceUnit unit in mChassis) {
+            Data.AddData ("Unit", unit.mData.mCode, unit.mStatus);
         }
-        foreach (ServiceUnit data in mEngine) {
-            Data.AddData ("Unit", data.mData.mCode, data.mStatus);
+        foreach (ServiceUnit unit in mEngine) {
+            Data.AddData ("Unit", unit.mData.mCode, unit.mStatus);
         }
-        foreach (ServiceUnit data in mWheel) {
-            Data.AddData ("Unit", data.mData.mCode, data.mStatus);
+        foreach (ServiceUnit unit in mWheel) {
+            Data.AddData ("Unit", unit.mData.mCode, unit.mStatus);
         }
     }
 
@@ -600,11 +600,11 @@ public class Service
 
     public static void Check()
     {
-        Service data = new Service ();
-        data.mData = ServiceData.Get (ETractor.WT25);
-        data.mTractor = ETractor.WT25;
-        data.SetUnits ();
-        foreach (ServiceUnit unit in data.mChassis) {
+        Service service = new Service ();
+        service.mData = ServiceData.Get (ETractor.WT25);
+        service.mTractor = ETractor.WT25;
+        service.SetUnits ();
+        foreach (ServiceUnit unit in service.mChassis) {
             Debug.Log (unit.mData.mPart.mName + ": " + unit.mData.mPart.mLevel);
         }
     }

@@ -7,7 +7,7 @@ public class ServiceData
     public string mCode;
     public char mService = '0';
     public bool mAll;
-    public int[] mLevel = new int[2];
+    public int[] mLevel = new int[(int)ETractor.Count];
 
     public ServiceData(ETranslate translate, string code, char service, bool all)
     {
@@ -87,8 +87,8 @@ public class ServiceData
         mDefinite.Add (new ServiceData (ETranslate.ServiceInfoChassis14B, "C28", 'g', false));
         foreach (ServiceData data in mDefinite) {
             if (data.mService != '0') {
-                data.mLevel [0] = TractorWT25.mData.GetUnitMaxLevel (data.mService);
-                data.mLevel [1] = TractorBisonDynamic.mData.GetUnitMaxLevel (data.mService);
+                data.mLevel [(int)ETractor.WT25] = TractorWT25.mData.GetUnitMaxLevel (data.mService);
+                data.mLevel [(int)ETractor.BisonDynamic] = TractorBisonDynamic.mData.GetUnitMaxLevel (data.mService);
             }
         }
     }
