@@ -60,7 +60,7 @@ public class Gui : MonoBehaviour
 
     /// <summary>
     /// Open pop-ups, newest at index 0. OnGUI draws from the end backward, so the newest draws last
-    /// and on top, and it drops entries once they reach Hided.
+    /// and on top, and it drops entries once they reach Disabled.
     /// </summary>
     public static List<GuiWindow> mPopups = new List<GuiWindow>();
     public static GuiMessage mMessage = null;
@@ -287,14 +287,14 @@ public class Gui : MonoBehaviour
             float y = (float)Screen.height / 800;
             mRatio = ((x < y) ? x : y);
         }
-        mWidth = Mathf.CeilToInt((float)Screen.width / mRatio) + 1;
-        mHeight = Mathf.CeilToInt((float)Screen.height / mRatio) + 1;
+        mWidth = Mathf.CeilToInt(Screen.width / mRatio) + 1;
+        mHeight = Mathf.CeilToInt(Screen.height / mRatio) + 1;
 
         mMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(mRatio, mRatio, 1));
 
         Debug.Log("Resolution " + mWidth + " | " + mHeight + " || " + mRatio);
 
-        mCenter = new Vector2((float)mWidth * 0.5f, (float)mHeight * 0.5f);
+        mCenter = new Vector2(mWidth * 0.5f, mHeight * 0.5f);
 
         mMain = new GuiMain();
         mOptions = new GuiOptions();
@@ -369,10 +369,10 @@ public class Gui : MonoBehaviour
         mLoading = new GuiImage(Content.mTextureLogos, 2);
         // Starts invisible, so Loading state 0 can fade it in.
         mLoading.mColor.a = 0;
-        mLoading.SetPosition((int)((float)mWidth * 0.5f), (int)((float)mHeight * 0.5f), EAlign.Center);
+        mLoading.SetPosition((int)(mWidth * 0.5f), (int)(mHeight * 0.5f), EAlign.Center);
 
         mLoadingInfo = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, 800, 40, Content.mColorText, Localization.Get(ETranslate.Loading));
-        mLoadingInfo.SetPosition((int)((float)mWidth * 0.5f), mHeight - 40, EAlign.Center);
+        mLoadingInfo.SetPosition((int)(mWidth * 0.5f), mHeight - 40, EAlign.Center);
 
         mBackground = new GuiImage();
         mBackground.SetData((Texture2D)Resources.Load("Textures/Background", typeof(Texture2D)), 0, 0);
@@ -381,10 +381,10 @@ public class Gui : MonoBehaviour
         // Two store buttons at the left and right edges, mid-height, shown only in Loading state
         // 4.
         mGameCMS2014 = new GuiButton(Content.mTextureGames, 0, 0);
-        mGameCMS2014.SetPosition(20, (int)((float)mHeight * 0.5f), EAlign.Left);
+        mGameCMS2014.SetPosition(20, (int)(mHeight * 0.5f), EAlign.Left);
         mGameCMS2014.onClick += onClickCMS2014;
         mGameTruckFIX = new GuiButton(Content.mTextureGames, 1, 1);
-        mGameTruckFIX.SetPosition(mWidth - 20, (int)((float)mHeight * 0.5f), EAlign.Right);
+        mGameTruckFIX.SetPosition(mWidth - 20, (int)(mHeight * 0.5f), EAlign.Right);
         mGameTruckFIX.onClick += onClickTruckFIX;
 
         // Init runs once, because OnGUI never sets Init again.
@@ -441,7 +441,7 @@ public class Gui : MonoBehaviour
     void SetLogo(int index)
     {
         mLogo.SetImage(Content.mTextureLogos, index);
-        mLogo.SetPosition((int)((float)mWidth * 0.5f), (int)((float)mHeight * 0.5f), EAlign.Center);
+        mLogo.SetPosition((int)(mWidth * 0.5f), (int)(mHeight * 0.5f), EAlign.Center);
         mLogo.mColor.a = 0;
         ++mLogoIndex;
         mLogoState = 0;
@@ -688,7 +688,7 @@ public class Gui : MonoBehaviour
     public static void ShowPopup(GuiWindow popup)
     {
         // A pop-up both takes input and joins the drawn list, and it stays in the list until its
-        // window state reaches Hided.
+        // window state reaches Disabled.
         ShowWindow(popup);
         popup.Show();
         // One shown again as it ends (the next level notice) is listed, and drawn, once.

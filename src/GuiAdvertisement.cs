@@ -19,7 +19,7 @@ public class GuiAdvertisement:GuiWindow
 
 		// background
 		mBackground	= new GuiImage(Content.mTextureMainMenu, 17, 0f, 0f);
-		mBackground.SetSize (Gui.mWidth, Gui.mHeight-54);
+		mBackground.SetSize (Gui.mWidth, Gui.mHeight-Gui.mMainHeight);
 		
 		// off
 		mButtonOff	= new GuiButton (Content.mTextureMainMenu, 31, 56);

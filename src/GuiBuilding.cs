@@ -14,8 +14,8 @@ public class GuiBuilding : GuiWindow
     {
         SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 
-        mButtonBuilding1 = Career.CreateButton(Career.mList[2]);
-        mButtonBuilding2 = Career.CreateButton(Career.mList[3]);
+        mButtonBuilding1 = Career.CreateButton(Career.mList[(int)ECareer.Building1]);
+        mButtonBuilding2 = Career.CreateButton(Career.mList[(int)ECareer.Building2]);
 
         // Each button moves half its width plus 10 from the centre, so a 200-wide button gives
         // offsets of ±110 and a 20 px gap. Both buttons rise by half of Gui.mBackHeight.

@@ -15,14 +15,14 @@ public class GuiCarTime : GuiWindow
 	private int mLeft;
 	private int mRight;
 
-	public GuiCarTime(GuiButton service)
+	public GuiCarTime(GuiButton serviceButton)
 	{
 		// background
 		mImage		= new GuiImage(Content.mTextureMainMenu, 30);
-		mLeft		= service.GetX();
-		mRight		= service.GetRight()-20;
+		mLeft		= serviceButton.GetX();
+		mRight		= serviceButton.GetRight()-20;
 
-		SetPosition (service.GetX(), service.GetY() - 20, mImage.GetWidth(), mImage.GetHeight ());
+		SetPosition (serviceButton.GetX(), serviceButton.GetY() - 20, mImage.GetWidth(), mImage.GetHeight ());
 
 		// time
 		mTimeIcon = new GuiImage(Content.mTextureMainMenu, 21);

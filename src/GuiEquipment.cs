@@ -21,12 +21,12 @@ public class GuiEquipment : GuiWindow
 		// against that whole area.
 		SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 		
-		mButtonToolbox1 = Career.CreateButton(Career.mList[4]);
-		mButtonToolbox2 = Career.CreateButton(Career.mList[5]);
-		mButtonToolbox3 = Career.CreateButton(Career.mList[6]);
-		mButtonVulcanization1 = Career.CreateButton(Career.mList[7]);
-		mButtonVulcanization2 = Career.CreateButton(Career.mList[8]);
-		mButtonVulcanization3 = Career.CreateButton(Career.mList[9]);
+		mButtonToolbox1 = Career.CreateButton(Career.mList[(int)ECareer.Toolbox1]);
+		mButtonToolbox2 = Career.CreateButton(Career.mList[(int)ECareer.Toolbox2]);
+		mButtonToolbox3 = Career.CreateButton(Career.mList[(int)ECareer.Toolbox3]);
+		mButtonVulcanization1 = Career.CreateButton(Career.mList[(int)ECareer.Vulcanization1]);
+		mButtonVulcanization2 = Career.CreateButton(Career.mList[(int)ECareer.Vulcanization2]);
+		mButtonVulcanization3 = Career.CreateButton(Career.mList[(int)ECareer.Vulcanization3]);
 
 		int width = mButtonToolbox1.GetWidth();
 		// Rows are offset by half a button height plus 10, which leaves a 20-pixel gap between the

@@ -108,7 +108,7 @@ public class GuiLevel : GuiWindow
 	public override void Render()
 	{		
 		// Input is polled from Render, and only while Gui.mInput refers to this window.
-		if (Gui.mInput == (GuiWindow)this) Input(GuiInput.mPosition);
+		if (Gui.mInput == this) Input(GuiInput.mPosition);
 		
 		// Showing and Hiding change GUI.matrix through ScaleAroundPivot. Restoring the saved
 		// matrix at the end keeps that scale from affecting later GUI drawing.

@@ -14,8 +14,8 @@ public class GuiLicences : GuiWindow
 	{
 		SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 		
-		mButtonLicence1 = Career.CreateButton(Career.mList[0]);
-		mButtonLicence2 = Career.CreateButton(Career.mList[1]);
+		mButtonLicence1 = Career.CreateButton(Career.mList[(int)ECareer.Licence1]);
+		mButtonLicence2 = Career.CreateButton(Career.mList[(int)ECareer.Licence2]);
 		
 		// Each button is offset by half its width plus 10, leaving a 20-pixel gap. For example, a
 		// 200-wide button is centred at -110 and +110.

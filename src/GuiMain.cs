@@ -43,7 +43,7 @@ public class GuiMain : GuiWindow
 		SetCash();
 		SetCoins();
 		SetPlayerLevel();
-		SetWorksopLevel();
+		SetWorkshopLevel();
 	}
 
 	public void SetCash()
@@ -61,7 +61,7 @@ public class GuiMain : GuiWindow
 		mPlayer.Set(Player.mLevel, Player.mLevelProgress, Player.mLevelNext);
 	}
 
-	public void SetWorksopLevel()
+	public void SetWorkshopLevel()
 	{
 		mWorkshop.Set(Player.mWorkshopLevel, Player.mWorkshopProgress, Player.mWorkshopNext);
 	}

@@ -42,12 +42,12 @@ public class GuiOffice : GuiWindow
 	{
 		SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 
-		mButtonTraining1 = Career.CreateButton(Career.mList[10]);
-		mButtonTraining2 = Career.CreateButton(Career.mList[11]);
-		mButtonTraining3 = Career.CreateButton(Career.mList[12]);
-		mButtonAdvertisement1 = Career.CreateButton(Career.mList[13]);
-		mButtonAdvertisement2 = Career.CreateButton(Career.mList[14]);
-		mButtonAdvertisement3 = Career.CreateButton(Career.mList[15]);
+		mButtonTraining1 = Career.CreateButton(Career.mList[(int)ECareer.Training1]);
+		mButtonTraining2 = Career.CreateButton(Career.mList[(int)ECareer.Training2]);
+		mButtonTraining3 = Career.CreateButton(Career.mList[(int)ECareer.Training3]);
+		mButtonAdvertisement1 = Career.CreateButton(Career.mList[(int)ECareer.Advertisement1]);
+		mButtonAdvertisement2 = Career.CreateButton(Career.mList[(int)ECareer.Advertisement2]);
+		mButtonAdvertisement3 = Career.CreateButton(Career.mList[(int)ECareer.Advertisement3]);
 
 		int width = mButtonTraining1.GetWidth();
 		int height = (int)(mButtonTraining1.GetHeight() * 0.5f) + 10;
@@ -70,12 +70,12 @@ public class GuiOffice : GuiWindow
 		mTrainingFaster = new GuiButton(Content.mTextureMainMenu, 31, 56);
 		mTrainingFaster.SetPosition(mButtonTraining3, 0, 4, EAlign.Center);
 		mTrainingFaster.AddIcon(Content.mTextureMainMenu, 69, 0, -6, EAlign.Center);
-		mTrainingFaster.onClick += new EventButtonOnClick(onTrainingFaster);
+		mTrainingFaster.onClick += onTrainingFaster;
 
 		mAdvertisementFaster = new GuiButton(Content.mTextureMainMenu, 31, 56);
 		mAdvertisementFaster.SetPosition(mButtonAdvertisement3, 0, 4, EAlign.Center);
 		mAdvertisementFaster.AddIcon(Content.mTextureMainMenu, 69, 0, -6, EAlign.Center);
-		mAdvertisementFaster.onClick += new EventButtonOnClick(onAdvertisementFaster);
+		mAdvertisementFaster.onClick += onAdvertisementFaster;
 
 		mTrainingName = new GuiText(Content.mFontSmall, TextAnchor.MiddleLeft, 400, 40, Content.mColorText, string.Empty);
 		mTrainingName.SetPosition(mButtonTraining1.GetX(), mButtonTraining1.GetY() + 36);

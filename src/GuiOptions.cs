@@ -46,7 +46,7 @@ public class GuiOptions : GuiWindow
 			button.AddIcon(Content.mTextureMainMenu, icons[n], 0, -6, EAlign.Center);
 			button.mTag = (EGuiOptionsState)(n + 1);
 			button.onClick += onClickPage;
-			mPages[0].Add(button);
+			mPages[(int)EGuiOptionsState.Main].Add(button);
 		}
 
 		// music

@@ -36,7 +36,7 @@ public class GuiOrder : GuiItem
 		mTractorColor.SetPosition(mTractor.GetX(), mTractor.GetY());
 		mTractorColor.SetColor(service.mColor);
 
-		mGroups = SetGroups(service, (int)(mRect.width * 0.5f), 232);
+		mGroups = CreateGroups(service, (int)(mRect.width * 0.5f), 232);
 
 		mTimeIcon = new GuiImage(Content.mTextureMainMenu, 21);
 		mTimeIcon.SetPosition(mRect, 20, 270, EAlign.LeftUp);
@@ -50,7 +50,7 @@ public class GuiOrder : GuiItem
 	/// <summary>
 	/// The icons of the order's groups in a row centred on x, from y down.
 	/// </summary>
-	public static GuiImage[] SetGroups(Service service, int x, int y)
+	public static GuiImage[] CreateGroups(Service service, int x, int y)
 	{
 		GuiImage[] groups = new GuiImage[service.mGroupsCount];
 		for (int i = 0; i < groups.Length; i++)

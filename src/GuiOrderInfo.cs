@@ -85,7 +85,7 @@ public class GuiOrderInfo : GuiZoomWindow
 		mTractor.SetData(Content.mTextureTractors, TractorData.mIcon[(int)service.mTractor], 20, 158);
 		mTractorColor.SetData(Content.mTextureTractors, TractorData.mIconColor[(int)service.mTractor], 20, 158);
 		mTractorColor.SetColor(service.mColor);
-		mGroups = GuiOrder.SetGroups(service, 510, 166);
+		mGroups = GuiOrder.CreateGroups(service, 510, 166);
 
 		mTime.SetColor(GuiOrder.GetTimeColor(service));
 		mTime.SetTime(service.mAvailableTime);

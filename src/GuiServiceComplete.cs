@@ -28,7 +28,7 @@ public class GuiServiceComplete : GuiZoomWindow
 		mTitle = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, 0, 16, (int)mRect.width, 30, Content.mColorText, Localization.Get(ETranslate.Congratulations));
 
 		Color[] colors = { Content.mColorCash, Content.mColorParts, Content.mColorBonus, Content.mColorBonus, Content.mColorBonus, Content.mColorCash };
-		for (int n = 0; n < 6; n++)
+		for (int n = 0; n < mLabels.Length; n++)
 		{
 			mLabels[n] = new GuiText(Content.mFontSmall, TextAnchor.MiddleLeft, 40, 54 + n * 28, 200, 28, Content.mColorText, Localization.Get(ETranslate.ServiceCash + n));
 			mValues[n] = new GuiText(Content.mFontSmall, TextAnchor.MiddleRight, 200, 54 + n * 28, 160, 28, colors[n], string.Empty);
@@ -67,7 +67,7 @@ public class GuiServiceComplete : GuiZoomWindow
 		GUI.BeginGroup(mRect);
 		mPopup.Render();
 		mTitle.Render();
-		for (int n = 0; n < 6; n++)
+		for (int n = 0; n < mLabels.Length; n++)
 		{
 			mLabels[n].Render();
 			mValues[n].Render();

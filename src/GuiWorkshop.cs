@@ -51,7 +51,7 @@ public class GuiWorkshop : GuiWindow
 		// The tabs in the picker, two rows of three like the equipment page.
 		EGuiWorkshopState[] tabs = { EGuiWorkshopState.Warehouse, EGuiWorkshopState.Coins, EGuiWorkshopState.Licences, EGuiWorkshopState.Building, EGuiWorkshopState.Equipment, EGuiWorkshopState.Office };
 		GuiTexture[] textures = { Content.mTextureParts, Content.mTextureMainMenu, Content.mTextureShop, Content.mTextureShop, Content.mTextureShop, Content.mTextureShop };
-		int[] icons = { Part.mWheel[0].mIcon, 26, Career.mList[0].mIcon, Career.mList[2].mIcon, Career.mList[4].mIcon, Career.mList[10].mIcon };
+		int[] icons = { Part.mWheel[0].mIcon, 26, Career.mList[(int)ECareer.Licence1].mIcon, Career.mList[(int)ECareer.Building1].mIcon, Career.mList[(int)ECareer.Toolbox1].mIcon, Career.mList[(int)ECareer.Training1].mIcon };
 		mTabs = new GuiButton[tabs.Length];
 		for (int i = 0; i < tabs.Length; i++)
 		{

@@ -246,14 +246,14 @@ public class Player
 			Gui.mWorkshop.mEquipment.SetWorkshopAvailable(false);
 			Gui.mWorkshop.mLicences.SetWorkshopAvailable(false);
 			Gui.mWorkshop.mOffice.SetWorkshopAvailable(false);
-			Gui.mMain.SetWorksopLevel();
+			Gui.mMain.SetWorkshopLevel();
 			Gui.ShowPopupInfo(EGuiInfoState.Workshop);
 			
 			Task.SetWorkshop();
 		}
 		else
 		{
-			Gui.mMain.SetWorksopLevel();
+			Gui.mMain.SetWorkshopLevel();
 		}
 	}
 
