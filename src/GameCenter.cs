@@ -41,7 +41,7 @@ public class GameCenter
 		else
 		{
             SA_Singleton<GooglePlayConnection>.instance.addEventListener(GooglePlayConnection.PLAYER_CONNECTED, OnAndroidGooglePlayConnected);
-            SA_Singleton<GooglePlayManager>.instance.addEventListener(GooglePlayManager.ACHIEVEMENTS_LOADED, OnAndroidAchivementsLoaded);
+            SA_Singleton<GooglePlayManager>.instance.addEventListener(GooglePlayManager.ACHIEVEMENTS_LOADED, OnAndroidAchievementsLoaded);
             SA_Singleton<GooglePlayConnection>.instance.connect();
 		}
 	}
@@ -65,43 +65,43 @@ public class GameCenter
 		switch (name)
 		{
 			case "Businessman":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_1_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_1_ID);
 				break;
 			case "Collector":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_2_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_2_ID);
 				break;
 			case "Workhorse":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_3_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_3_ID);
 				break;
 			case "BigShot":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_4_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_4_ID);
 				break;
 			case "Perfectionist":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_5_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_5_ID);
 				break;
 			case "ServiceVirtuoso":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_6_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_6_ID);
 				break;
 			case "FastAndFurious":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_7_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_7_ID);
 				break;
 			case "SeasonMaster":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_8_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_8_ID);
 				break;
 			case "Handyman":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_9_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_9_ID);
 				break;
 			case "TheTerminator":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_10_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_10_ID);
 				break;
 			case "Vulcanizer":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_11_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_11_ID);
 				break;
 			case "TenaciousResearcher":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_12_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_12_ID);
 				break;
 			case "FiercePlayer":
-				GameCenterManager.submitAchievement((float)progress, IOS_ACHIEVEMENT_13_ID);
+				GameCenterManager.submitAchievement(progress, IOS_ACHIEVEMENT_13_ID);
 				break;
 		}
 	}
@@ -138,14 +138,14 @@ public class GameCenter
 
 	public static void OniOSAchievementsLoaded()
 	{
-		foreach (AchievementTemplate achievementsTemplate in GameCenterManager.achievements)
+		foreach (AchievementTemplate achievementTemplate in GameCenterManager.achievements)
         {
-			Achievement a = Achievement.GetiOS(achievementsTemplate.id);
+			Achievement a = Achievement.GetiOS(achievementTemplate.id);
 			if (a != null)
 			{
-				if (achievementsTemplate.progress < a.mPercent)
+				if (achievementTemplate.progress < a.mPercent)
 				{
-                    GameCenterManager.submitAchievement((float)a.mPercent, achievementsTemplate.id);
+                    GameCenterManager.submitAchievement(a.mPercent, achievementTemplate.id);
 				}
 			}
         }
@@ -158,7 +158,7 @@ public class GameCenter
 	}
 
 	
-	private static void OnAndroidAchivementsLoaded(CEvent e)
+	private static void OnAndroidAchievementsLoaded(CEvent e)
 	{
 		GooglePlayResult result = e.data as GooglePlayResult;
 		if (result.isSuccess)
