@@ -66,35 +66,35 @@ public static class Program
 		return 0;
 	}
 
-	static float F(string s)
+	static float Number(string s)
 	{
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
-	static void Run(string[] w)
+	static void Run(string[] words)
 	{
-		switch (w[0])
+		switch (words[0])
 		{
-			case "wait": Frames(F(w[1])); break;
-			case "tap": Press(F(w[1]), F(w[2]), F(w[1]), F(w[2]), 0); break;
-			case "drag": Press(F(w[1]), F(w[2]), F(w[3]), F(w[4]), F(w[5])); break;
+			case "wait": Frames(Number(words[1])); break;
+			case "tap": Press(Number(words[1]), Number(words[2]), Number(words[1]), Number(words[2]), 0); break;
+			case "drag": Press(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4]), Number(words[5])); break;
 			case "touch":
-				Physics.pointed = FindCollider(w[1]);
-				if (w.Length >= 7) Press(F(w[2]), F(w[3]), F(w[4]), F(w[5]), F(w[6]));
-				else Press(F(w[2]), F(w[3]), F(w[2]), F(w[3]), 0);
+				Physics.pointed = FindCollider(words[1]);
+				if (words.Length >= 7) Press(Number(words[2]), Number(words[3]), Number(words[4]), Number(words[5]), Number(words[6]));
+				else Press(Number(words[2]), Number(words[3]), Number(words[2]), Number(words[3]), 0);
 				// The game casts its ray in the frame after the release.
 				EngineHost.Frame(Step);
 				Physics.pointed = null;
 				break;
 			case "zoom":
-				Input.mouseScrollWheel = F(w[1]);
+				Input.mouseScrollWheel = Number(words[1]);
 				EngineHost.Frame(Step);
 				Input.mouseScrollWheel = 0;
 				break;
 			case "screen": PrintScreen(); break;
 			case "pause": EngineHost.Pause(true); break;
 			case "resume": EngineHost.Pause(false); break;
-			default: Console.Error.WriteLine("unknown command: " + w[0]); break;
+			default: Console.Error.WriteLine("unknown command: " + words[0]); break;
 		}
 	}
 

@@ -36,20 +36,20 @@ public class OrdersTest
 	public void AcceptedOrderLeavesTheListAndShowsOnTheServiceScreen()
 	{
 		string save;
-		string[] s = Run("wait 3\n" + Orders + "screen\ntap 240 220\nwait 1\nscreen\n" + Accept
+		string[] screens = Run("wait 3\n" + Orders + "screen\ntap 240 220\nwait 1\nscreen\n" + Accept
 			+ "screen\ntap 612 92\nwait 1\nscreen\ntap 90 455\nwait 1\n" + Orders + "screen\n", Main, null, out save);
 
-		Assert.Equal(6, s.Length);
-		Assert.Contains("image MainMenu 126 ", s[0]);
-		Match info = Regex.Match(s[2], "image Clients (\\d+) 120 80 128 128\ntext (\".*\") 268 80 ");
+		Assert.Equal(6, screens.Length);
+		Assert.Contains("image MainMenu 126 ", screens[0]);
+		Match info = Regex.Match(screens[2], "image Clients (\\d+) 120 80 128 128\ntext (\".*\") 268 80 ");
 		Assert.True(info.Success);
 		string client = "image Clients " + info.Groups[1].Value + " ";
-		Assert.Contains(client, s[1]);
-		Assert.Contains("image MainMenu 125 ", s[2]);
-		Assert.DoesNotContain("image MainMenu 31 ", s[3]);
-		Assert.Contains("text " + info.Groups[2].Value + " 168 74 ", s[4]);
-		Assert.DoesNotContain(client, s[5]);
-		Assert.Contains("image Clients ", s[5]);
+		Assert.Contains(client, screens[1]);
+		Assert.Contains("image MainMenu 125 ", screens[2]);
+		Assert.DoesNotContain("image MainMenu 31 ", screens[3]);
+		Assert.Contains("text " + info.Groups[2].Value + " 168 74 ", screens[4]);
+		Assert.DoesNotContain(client, screens[5]);
+		Assert.Contains("image Clients ", screens[5]);
 	}
 
 	[Fact]
@@ -57,12 +57,12 @@ public class OrdersTest
 	{
 		// The only card, its details, the reservation's question open as the order runs out.
 		string save;
-		string[] s = Run(Orders + "screen\ntap 400 220\nwait 1\n" + Reserve + "wait 2\nscreen\n" + CoinsOk + "quit\n", Main, "|Service^Tractor:0^Data:A1^Client:1^Cash:77^Available:4", out save);
+		string[] screens = Run(Orders + "screen\ntap 400 220\nwait 1\n" + Reserve + "wait 2\nscreen\n" + CoinsOk + "quit\n", Main, "|Service^Tractor:0^Data:A1^Client:1^Cash:77^Available:4", out save);
 
-		Assert.Contains("text \"$77\" ", s[1]);
-		Assert.Contains("text \"0:03\" ", s[1]);
-		Assert.DoesNotContain("text \"$77\" ", s[2]);
-		Assert.DoesNotContain("Reservation", s[2]);
+		Assert.Contains("text \"$77\" ", screens[1]);
+		Assert.Contains("text \"0:03\" ", screens[1]);
+		Assert.DoesNotContain("text \"$77\" ", screens[2]);
+		Assert.DoesNotContain("Reservation", screens[2]);
 		Assert.Contains("^Cash:1234:56^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 	}
 
@@ -70,18 +70,18 @@ public class OrdersTest
 	public void ReservationCostsCoinsAndOneMachineAtATime()
 	{
 		string save;
-		string[] s = Run(Orders + Card + Reserve + "screen\n" + CoinsOk + "screen\n" + Reserve + "screen\n" + CoinsCancel
+		string[] screens = Run(Orders + Card + Reserve + "screen\n" + CoinsOk + "screen\n" + Reserve + "screen\n" + CoinsCancel
 			+ Accept + Orders + Card + Accept + "screen\n", "|Main^Cash:1234:1^Player:3:40^Workshop:2:4",
 			"|Service^Tractor:0^Data:A1^Client:1^Cash:88^Available:600|Service^Tractor:1^Data:A2^Client:2^Cash:99^Available:600"
 			+ "|Service^Tractor:0^Data:A3^Client:3^Available:600|Service^Tractor:0^Data:A4^Client:4^Available:600", out save);
 
-		Assert.Contains("text \"Reservation\\ncosts 1 Coins.\\nDo you want to proceed?\"", s[1]);
-		Assert.Contains("text \"0\" 658 7 ", s[2]);
-		Assert.Matches("text \"14:5\\d\" 318 218 ", s[2]);
-		Assert.Contains("text \"You do not have enough Coins!", s[3]);
-		Assert.Contains("text \"0\" 658 7 ", s[3]);
-		Assert.Matches("text \"14:5\\d\" 318 218 ", s[3]);
-		Assert.Contains("text \"$99\" 280 260 ", s[4]);
+		Assert.Contains("text \"Reservation\\ncosts 1 Coins.\\nDo you want to proceed?\"", screens[1]);
+		Assert.Contains("text \"0\" 658 7 ", screens[2]);
+		Assert.Matches("text \"14:5\\d\" 318 218 ", screens[2]);
+		Assert.Contains("text \"You do not have enough Coins!", screens[3]);
+		Assert.Contains("text \"0\" 658 7 ", screens[3]);
+		Assert.Matches("text \"14:5\\d\" 318 218 ", screens[3]);
+		Assert.Contains("text \"$99\" 280 260 ", screens[4]);
 		Assert.DoesNotContain("Cash:88", File.ReadAllText(Path.Combine(save, "Services.dat")));
 	}
 }

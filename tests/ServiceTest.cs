@@ -26,7 +26,7 @@ public class ServiceTest
 	/// <summary>
 	/// The save group of the unit with the given code in Tractor.dat.
 	/// </summary>
-	static string Unit(string tractorDat, string code)
+	static string UnitGroup(string tractorDat, string code)
 	{
 		int at = tractorDat.IndexOf("|Unit^C:" + code + "^");
 		return tractorDat.Substring(at, tractorDat.IndexOf('|', at + 1) - at);
@@ -53,8 +53,8 @@ public class ServiceTest
 		Assert.Contains("^Diagnosed:50^", Read(save, "Stats.dat"));
 		Assert.Contains("^Cash:1234:53^", Read(save, "Main.dat"));
 		string tractorDat = Read(save, "Tractor.dat");
-		Assert.Contains("^A:0^", Unit(tractorDat, "WA1"));
-		Assert.Contains("^A:0^", Unit(tractorDat, "WA2"));
+		Assert.Contains("^A:0^", UnitGroup(tractorDat, "WA1"));
+		Assert.Contains("^A:0^", UnitGroup(tractorDat, "WA2"));
 
 		// Started again: the same service continues with the wheel and its knuckle off. The wheel
 		// cannot go back before the knuckle; OK on that question puts the knuckle back first.
@@ -67,8 +67,8 @@ public class ServiceTest
 		Assert.Contains("image Parts 4 ", detached);
 		Assert.Contains("text \"Install\\nthis part first!\"", output);
 		tractorDat = Read(save, "Tractor.dat");
-		Assert.Contains("^A:1^", Unit(tractorDat, "WA1"));
-		Assert.Contains("^A:1^", Unit(tractorDat, "WA2"));
+		Assert.Contains("^A:1^", UnitGroup(tractorDat, "WA1"));
+		Assert.Contains("^A:1^", UnitGroup(tractorDat, "WA2"));
 		Assert.Contains("|Tractor^Continuation:1", tractorDat);
 	}
 

@@ -31,11 +31,11 @@ public class TutorialTest
 			+ "tap 298 90\nwait 0.5\ntap 174 168\nwait 0.5\ntap 626 241\nwait 0.5\ntap 300 100\nwait 1\ntap 219 336\nwait 1\n" + Back + Back + Back
 			// The statistics, and the last note.
 			+ "tap 400 27\nwait 1\n" + Back + "screen\n" + Ok + "screen\nquit\n";
-		string[] s = StartTest.RunHost(script, null, "en_US.UTF-8", out save).Split("image MainMenu 27 ");
+		string[] screens = StartTest.RunHost(script, null, "en_US.UTF-8", out save).Split("image MainMenu 27 ");
 
-		Assert.Contains(Welcome, s[1]);
-		Assert.Contains("text \"That's all you need to start your adventure as a mechanic.\\n Good luck!\"", s[2]);
-		Assert.DoesNotContain(Panel, s[3]);
+		Assert.Contains(Welcome, screens[1]);
+		Assert.Contains("text \"That's all you need to start your adventure as a mechanic.\\n Good luck!\"", screens[2]);
+		Assert.DoesNotContain(Panel, screens[3]);
 		// The service paid $432 and a coin went on diagnostics; the wheel cost $300.
 		Assert.Contains("^Cash:1132:24^", File.ReadAllText(Path.Combine(save, "Main.dat")));
 
@@ -51,13 +51,13 @@ public class TutorialTest
 		string save;
 		// Tasks does not open while the orders are asked for. Back from the orders, the orders
 		// button sends its key again, which the order's step ignores.
-		string[] s = StartTest.RunHost(ToMain + Ok + Ok + Tasks + "screen\n" + Orders + Back + Orders + "screen\nquit\n", null, "en_US.UTF-8", out save).Split("image MainMenu 27 ");
+		string[] screens = StartTest.RunHost(ToMain + Ok + Ok + Tasks + "screen\n" + Orders + Back + Orders + "screen\nquit\n", null, "en_US.UTF-8", out save).Split("image MainMenu 27 ");
 
-		Assert.Contains("text \"Click for a list of available jobs\"", s[1]);
-		Assert.DoesNotContain("image MainMenu 17 ", s[1]);
-		Assert.Contains("text \"Select the first order, read about what the customer asks for and accept it.\"", s[2]);
-		Assert.Contains("text \"Click on the first job\"", s[2]);
-		Assert.Contains("image MainMenu 17 ", s[2]);
+		Assert.Contains("text \"Click for a list of available jobs\"", screens[1]);
+		Assert.DoesNotContain("image MainMenu 17 ", screens[1]);
+		Assert.Contains("text \"Select the first order, read about what the customer asks for and accept it.\"", screens[2]);
+		Assert.Contains("text \"Click on the first job\"", screens[2]);
+		Assert.Contains("image MainMenu 17 ", screens[2]);
 		Assert.False(File.Exists(Path.Combine(save, "Main.dat")));
 	}
 

@@ -105,7 +105,7 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		Material mShared;
+		Material mMaterial;
 		bool mOwnsMaterial;
 
 		public bool enabled { get; set; } = true;
@@ -117,14 +117,14 @@ namespace UnityEngine
 			{
 				if (!mOwnsMaterial)
 				{
-					mShared = mShared == null ? new Material() : new Material(mShared);
+					mMaterial = mMaterial == null ? new Material() : new Material(mMaterial);
 					mOwnsMaterial = true;
 				}
-				return mShared;
+				return mMaterial;
 			}
 			set
 			{
-				mShared = value;
+				mMaterial = value;
 				mOwnsMaterial = false;
 			}
 		}

@@ -25,7 +25,7 @@ namespace UnityEngine
 	// The same path and kind give the same object, as Unity's loaded assets do.
 	public static class Resources
 	{
-		public const int TextureSize = 1024;
+		const int TextureSize = 1024;
 		static readonly Dictionary<string, Object> sCache = new Dictionary<string, Object>();
 
 		public static Object Load(string path)
