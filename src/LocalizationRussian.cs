@@ -20,9 +20,8 @@ public class LocalizationRussian : Localization
 /// dropped, not merged.
 /// </summary>
 public static void Prepare (){
-	// Size 355 gives valid indices 0 to 354, and every one of them gets a value below, so no slot
-	// is left null. Adding a message means raising this size as well; an assignment at index 355
-	// or beyond would throw IndexOutOfRangeException when Prepare runs.
+	// One slot a key of ETranslate, 355 in all, and every one of them gets a value below, so no
+	// slot is left null.
 	mText = new string[(int)ETranslate.count];
 	mText [0] = "Загрузка...";
 	// Indices 1 to 5 form one option: a label at 1 followed by four quality levels at 2 to 5,
